@@ -169,7 +169,7 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
             foreach (
                 var enumCalculationType in
                     Enum.GetValues(typeof(BmReportAttributeCalculation)).Cast<BmReportAttributeCalculation>().Where(
-                        enumValue => enumValue != BmReportAttributeCalculation.BmReportAttributeCalculation_MajorityOrdered
+                        enumValue => enumValue != BmReportAttributeCalculation.CALCULATION_MAJORITY_ORDERED
                         )
                 )
             {
@@ -527,10 +527,10 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
             // Only stored, numeric attributes are listed: float, double, byte and integer;
             // calculated attributes are left out.
             var doubleTypeModelAttributes = ((SharedBlockModelWrapper.__n3e43cb8b09251fbe89d9b86c) _blockModel.Data).GetAttributeList().Where(w => 
-                ((!w.IsCalculated && (w.GetTrueValueType() == TrueValueType.TvtFloat ||
-                                      w.GetTrueValueType() == TrueValueType.TvtDouble ||
-                                      w.GetTrueValueType() == TrueValueType.TvtByte ||
-                                      w.GetTrueValueType() == TrueValueType.TvtInteger))));
+                ((!w.IsCalculated && (w.GetTrueValueType() == TrueValueType.TVT_FLOAT ||
+                                      w.GetTrueValueType() == TrueValueType.TVT_DOUBLE ||
+                                      w.GetTrueValueType() == TrueValueType.TVT_BYTE ||
+                                      w.GetTrueValueType() == TrueValueType.TVT_INTEGER))));
 
             foreach (var attribute in doubleTypeModelAttributes)
             {

@@ -1,0 +1,236 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Evveto.SharedComponents.Applications.BlockModelConverter.Services;
+using Evveto.SharedComponents.Libraries.BlockModels;
+using Evveto.SharedComponents.Libraries.GeometryLibrary;
+using SharedBlockModelManaged;
+using Xunit;
+
+namespace Evveto.SharedComponents.Applications.BlockModelConverter.Tests
+{
+    public class BlockModelServiceTests
+    {
+        private readonly string _folder = TestModel.NewFolder();
+
+        [Fact]
+        public void AttributesValuesListGivesEachBlocksValuesInGridOrder()
+        {
+            using (var service = new BlockModelService())
+            {
+                Assert.True(service.OpenModel(TestModel.Write(_folder)));
+                var values = service.AttributesValuesList();
+
+                Assert.Equal(Enumerable.Range(0, 32).Select(v => (object)(double)v), values["au"]);
+                Assert.Equal(2.5, values["density"][16]);
+                Assert.Equal(new object[] { 1, 2, 2, 2 }, values["rock"].Take(4));
+            }
+        }
+
+        [Theory]
+        [InlineData("copy.csv")]
+        [InlineData("copy.dm")]
+        [InlineData("copy.bmf")]
+        [InlineData("copy.fbm")]
+        [InlineData("copy.mdl")]
+        public void SaveModelAsWritesAModelThatOpensWithTheSameBlocks(string fileName)
+        {
+            using (var service = new BlockModelService())
+            {
+                service.OpenModel(TestModel.Write(_folder, densityName: "dens"));
+                var before = service.AttributesValuesList();
+                var copy = Path.Combine(_folder, fileName);
+
+                service.SaveModelAs(copy, BlockModelService.LookupFileModelType(copy));
+
+                Assert.True(service.OpenModel(copy), service.ErrorMessage);
+                Assert.Equal(32, service.CurrentModel.Data.NumberBlocks);
+                Assert.Equal(before, service.AttributesValuesList());
+            }
+        }
+
+        [Fact]
+        public void SaveModelAsGemsWritesIntoTheCacheFolderUnderTheModelName()
+        {
+            using (var service = new BlockModelService())
+            {
+                service.FileCacheFolder = Path.Combine(_folder, "cache");
+                service.OpenModel(TestModel.Write(_folder));
+                string error;
+
+                Assert.True(service.TrySaveGemsModel(out error));
+                Assert.True(File.Exists(Path.Combine(_folder, "cache", "Sample")));
+            }
+        }
+
+        [Fact]
+        public void DatamineRefusesAttributeNamesOverEightCharacters()
+        {
+            using (var service = new BlockModelService())
+            {
+                service.OpenModel(TestModel.Write(_folder, densityName: "drydensity"));
+                var target = Path.Combine(_folder, "copy.dm");
+
+                service.SaveModelAs(target, BmSaveModelType.BM_SAVE_DATAMINE_MODEL);
+
+                Assert.Equal(Properties.Resources.Error_DataMine_UnableToSave, service.ErrorMessage);
+                Assert.False(File.Exists(target));
+            }
+        }
+
+        [Theory]
+        [InlineData(null, "Cannot find file")]
+        [InlineData("name,x\norigin,0,0,0\nextents,10,10,10\nblocksize,0,10,10\n", "a size above 0")]
+        [InlineData("extents,10,10,10\nblocksize,10,10,10\nattribute,au,double,0,\nblock,5,5,5,rich\n", "line 4: 'rich' is no double")]
+        [InlineData("extents,10,10,10\nblocksize,10,10,10\nblock,15,5,5\n", "line 3: the block lies outside")]
+        [InlineData("extents,10,10,10\nblocksize,10,10,x\n", "line 2: 'x' is not a number")]
+        [InlineData("grade,1\n", "line 1: 'grade,1' is not a line")]
+        public void OpenModelOfAMissingOrMalformedFileFailsWithTheReason(string content, string reason)
+        {
+            var file = Path.Combine(_folder, "bad.mdl");
+            if (content != null)
+            {
+                File.WriteAllText(file, content);
+            }
+
+            using (var service = new BlockModelService())
+            {
+                Assert.False(service.OpenModel(file));
+                Assert.Contains(reason, service.ErrorMessage);
+                Assert.Null(service.CurrentModel.Data);
+            }
+        }
+
+        [Fact]
+        public void OpenModelFromAGemsProjectLoadsTheWorkspaceWithTheListedAttributes()
+        {
+            var project = Path.Combine(_folder, "mine.gpr");
+            File.WriteAllText(project, "GEMS project");
+            TestModel.Write(_folder, "Pit.bm");
+
+            using (var service = new BlockModelService())
+            {
+                service.OpenModel(new GEMSBlockModel(project), "Pit", new List<string> { "au" });
+                Assert.Equal(new[] { "au" }, service.CurrentModel.Data.GetAttributeList().Select(a => a.Name));
+                Assert.Equal(project, service.CurrentModel.FileName);
+
+                service.OpenModel(new GEMSBlockModel(project), "Stockpile", null);
+                Assert.Contains("no workspace Stockpile", service.ErrorMessage);
+                Assert.Equal(32, service.CurrentModel.Data.NumberBlocks);
+            }
+        }
+
+        [Fact]
+        public void ReblockWorksOutEachMethodFromTheSourceBlocksInEachNewBlock()
+        {
+            using (var service = new BlockModelService())
+            {
+                service.OpenModel(TestModel.Write(_folder));
+                var attributes = new List<ReblockingAttributeStorage>
+                    {
+                        Attribute("au", BmReportAttributeCalculation.CALCULATION_AVERAGE),
+                        Attribute("density", BmReportAttributeCalculation.CALCULATION_AVERAGE_REPLACE_MISSING, replacement: 3),
+                        Attribute("rock", BmReportAttributeCalculation.CALCULATION_PROPORTION_HIGHEST_FREQUENCY)
+                    };
+
+                service.Reblock(BmSaveModelType.BM_SAVE_SURPAC_MODEL, new Point3D(20, 20, 20), new Point3D(0, 0, 0), new Point3D(40, 40, 20), attributes, new List<string> { "rock" });
+
+                Assert.Equal(string.Empty, service.ErrorMessage);
+                var model = service.CurrentModel.Data;
+                Assert.Equal(4, model.NumberBlocks);
+                Assert.Equal(Properties.Resources.Label_ReblockedModel, model.ModelName);
+                Assert.StartsWith("Hand-written sample (reblocked from Sample on ", model.ModelDescription);
+                var values = service.AttributesValuesList();
+                // au averages i + 4j + 16k over i, j in {2I, 2I+1} and k in {0, 1}: 2I + 8J + 10.5.
+                Assert.Equal(new object[] { 10.5, 12.5, 18.5, 20.5 }, values["au"]);
+                // The missing density of block (0,0,1) counts as 3: (4 x 1 + 3 + 3 x 2) / 8.
+                Assert.Equal(new object[] { 1.625, 1.5, 1.5, 1.5 }, values["density"]);
+                Assert.Equal(new object[] { 2, 2, 2, 2 }, values["rock"]);
+                Assert.Equal(new object[] { 0.25, 0.0, 0.0, 0.0 }, values["rock_1"]);
+                Assert.Equal(new object[] { 0.75, 1.0, 1.0, 1.0 }, values["rock_2"]);
+            }
+        }
+
+        [Fact]
+        public void WeightedAverageUsesTheWeightsReplacementWhereABlockLacksIt()
+        {
+            using (var service = new BlockModelService())
+            {
+                service.OpenModel(TestModel.Write(_folder));
+                var au = Attribute("au", BmReportAttributeCalculation.CALCULATION_WEIGHTED_AVERAGE);
+                au.AttributeWeightColumn = "density";
+                au.AttributeWeightReplacementValue = 0.5;
+
+                service.Reblock(BmSaveModelType.BM_SAVE_SURPAC_MODEL, new Point3D(20, 20, 20), new Point3D(0, 0, 0), new Point3D(40, 40, 20), new[] { au }, null);
+
+                // Block (0,0): au 0, 1, 4, 5 weigh 1; 16 weighs 0.5; 17, 20, 21 weigh 2: 134 / 10.5.
+                Assert.Equal(134 / 10.5, (double)service.AttributesValuesList()["au"][0], 12);
+            }
+        }
+
+        [Fact]
+        public void ReblockRefusesATargetThatIsNoGridOrNamesAnAttributeTheModelLacks()
+        {
+            using (var service = new BlockModelService())
+            {
+                service.OpenModel(TestModel.Write(_folder));
+                var source = service.CurrentModel.Data;
+
+                service.Reblock(BmSaveModelType.BM_SAVE_SURPAC_MODEL, new Point3D(0, 20, 20), new Point3D(0, 40, 0), new Point3D(40, 40, 20), new[] { Attribute("ag", BmReportAttributeCalculation.CALCULATION_AVERAGE) }, null);
+
+                Assert.Equal(
+                    new[] { "The block size in X must be greater than 0.", "The upper Y must be greater than the lower Y.", "The model has no attribute ag." },
+                    service.ErrorMessage.Split('\n').Select(line => line.Trim()));
+                Assert.Same(source, service.CurrentModel.Data);
+            }
+
+            using (var service = new BlockModelService())
+            {
+                service.Reblock(BmSaveModelType.BM_SAVE_SURPAC_MODEL, null, null, null, null, null);
+                Assert.Equal(Properties.Resources.Error_NoModel, service.ErrorMessage);
+            }
+        }
+
+        [Theory]
+        [InlineData(null)]
+        [InlineData("<Reblocking outputType=\"BM_SAVE_CSV_MODEL\" reportType=\"BM_REBLOCK_RBR\"><BlockSize X=\"1\" Y=\"1\" Z=\"1\"/></Reblocking>")]
+        [InlineData("<Reblocking")]
+        public void ReadReblockParametersOfAMissingOrMalformedFileFails(string content)
+        {
+            var file = Path.Combine(_folder, "parameters.xml");
+            if (content != null)
+            {
+                File.WriteAllText(file, content);
+            }
+
+            using (var service = new BlockModelService())
+            {
+                Assert.NotEqual(0, service.ReadReblockParameters(file));
+                Assert.Contains("Cannot read reblocking parameters", service.ErrorMessage);
+            }
+        }
+
+        [Fact]
+        public void CalculationMethodNamesRoundTripThroughTheirDisplayText()
+        {
+            foreach (BmReportAttributeCalculation method in System.Enum.GetValues(typeof(BmReportAttributeCalculation)))
+            {
+                Assert.Equal(method, BlockModelService.CalculationEnumValueFromString(BlockModelService.CalculationEnumValueToString(method)));
+            }
+
+            Assert.Equal(BmReportAttributeCalculation.CALCULATION_PROPORTION_HIGHEST_FREQUENCY, BlockModelService.CalculationEnumValueFromString("Highest Frequency"));
+        }
+
+        private static ReblockingAttributeStorage Attribute(string name, BmReportAttributeCalculation method, double replacement = 0)
+        {
+            return new ReblockingAttributeStorage
+                {
+                    Name = name,
+                    AttributeCalculationMethod = method,
+                    AttributeWeightColumn = Properties.Resources.ComboNoSelection,
+                    ReplacementValue = replacement,
+                    AttributeType = "double"
+                };
+        }
+    }
+}

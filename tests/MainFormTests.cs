@@ -1,0 +1,181 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Evveto.SharedComponents.Applications.BlockModelConverter.Properties;
+using Evveto.SharedComponents.Applications.BlockModelConverter.Services;
+using Xunit;
+
+namespace Evveto.SharedComponents.Applications.BlockModelConverter.Tests
+{
+    public class MainFormTests
+    {
+        private readonly string _folder = TestModel.NewFolder();
+
+        [Fact]
+        public void OpenShowsTheModelOnEveryTab()
+        {
+            using (var form = new TestMainForm())
+            {
+                form.OpenModel(TestModel.Write(_folder));
+
+                Assert.Empty(form.Messages);
+                Assert.Equal("Sample", form.Find<TextBox>("txtBoxName").Text);
+                Assert.Equal("32", form.Find<TextBox>("txtBoxtotalBlockCount").Text);
+                Assert.Equal("40.00", form.Find<TextBox>("txtBoxUpperX").Text);
+                Assert.Equal("4", form.Find<TextBox>("txtBoxBlockCountX").Text);
+                Assert.Equal(new[] { "au", "density", "rock" }, form.Find<DataGridView>("attributesGrid").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
+                Assert.Equal("10.00", form.Find<TextBox>("txtBoxSourceBlockSizeX").Text);
+                Assert.Equal("40", form.Find<TextBox>("txtBoxTargetUpperX").Text);
+                Assert.Equal(new[] { "double", "double", "integer" }, form.ReblockingGrid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[2].Value));
+            }
+        }
+
+        [Fact]
+        public void OpeningAMissingFileAnswersWithItsMessage()
+        {
+            using (var form = new TestMainForm())
+            {
+                var missing = Path.Combine(_folder, "missing.mdl");
+                form.OpenModel(missing);
+
+                Assert.Equal(new[] { "Cannot find file: " + missing }, form.Messages);
+                Assert.Equal(string.Empty, form.Find<TextBox>("txtBoxName").Text);
+            }
+        }
+
+        [Fact]
+        public void SaveAsWritesTheModelAsTheChosenFilesType()
+        {
+            using (var form = new TestMainForm())
+            {
+                form.OpenModel(TestModel.Write(_folder));
+                var copy = Path.Combine(_folder, "copy.csv");
+
+                form.SaveModelAs(copy);
+
+                Assert.Empty(form.Messages);
+                using (var service = new BlockModelService())
+                {
+                    Assert.True(service.OpenModel(copy));
+                    Assert.Equal(32, service.CurrentModel.Data.NumberBlocks);
+                }
+            }
+        }
+
+        [Fact]
+        public void ReblockShowsTheNewModel()
+        {
+            using (var form = new TestMainForm())
+            {
+                form.OpenModel(TestModel.Write(_folder));
+                SetBlockSize(form, "20");
+                form.Include("au", "Average");
+
+                form.Reblock();
+
+                Assert.Empty(form.Messages);
+                Assert.Equal(Resources.Label_ReblockedModel, form.Find<TextBox>("txtBoxName").Text);
+                Assert.Equal("4", form.Find<TextBox>("txtBoxtotalBlockCount").Text);
+                Assert.Equal("20.00", form.Find<TextBox>("txtBoxBlockSizeX").Text);
+                Assert.Equal(new[] { "au" }, form.Find<DataGridView>("attributesGrid").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
+            }
+        }
+
+        [Theory]
+        [InlineData("txtBoxTargetLowerX", "", "MsgValidationError_TextBoxEmpty")]
+        [InlineData("txtBoxTargetLowerY", "-10", "MsgValidationError_ValueBetweenRange")]
+        [InlineData("txtBoxTargetBlockSizeZ", "0", "MsgValidationError_ValueGreaterThanZero")]
+        public void ReblockIsRefusedWhileATargetFieldIsWrong(string field, string text, string message)
+        {
+            using (var form = new TestMainForm())
+            {
+                form.OpenModel(TestModel.Write(_folder));
+                form.Find<TextBox>(field).Text = text;
+
+                form.Reblock();
+
+                Assert.Equal("Sample", form.Find<TextBox>("txtBoxName").Text);
+                Assert.StartsWith("Correct the reblocking fields", Assert.Single(form.Messages));
+                var errorProvider = (ErrorProvider)typeof(Controls.ReblockingPropertiesControl)
+                    .GetField("errorProviderReblockingProperties", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .GetValue(form.Find<Controls.ReblockingPropertiesControl>("reblockingPropertiesControl"));
+                Assert.Equal(
+                    string.Format(Resources.ResourceManager.GetString(message), "0.00", "40.00"),
+                    errorProvider.GetError(form.Find<TextBox>(field)));
+            }
+        }
+
+        [Fact]
+        public void ReblockIsRefusedWithTheGridsMessageForAWeightWithoutAReplacementValue()
+        {
+            using (var form = new TestMainForm())
+            {
+                form.OpenModel(TestModel.Write(_folder));
+                form.Include("au", "Weighted Average", "density");
+
+                form.Reblock();
+
+                Assert.Equal(
+                    "Attribute density, row 1 - " + Resources.MsgValidationError_ReplacementValueGreaterThanZero + System.Environment.NewLine,
+                    Assert.Single(form.Messages));
+            }
+        }
+
+        [Fact]
+        public void SavedParametersLoadBackIntoBothReblockingControls()
+        {
+            using (var form = new TestMainForm())
+            {
+                form.OpenModel(TestModel.Write(_folder));
+                SetBlockSize(form, "20");
+                form.Find<ComboBox>("comboBoxTargetType").SelectedItem = "Datamine";
+                form.Include("au", "Average Replace Missing");
+                form.ReblockingGrid.Rows[0].Cells[4].Value = "1.5";
+                form.Include("rock", "Fractional Category");
+                var parameters = Path.Combine(_folder, "parameters.xml");
+                form.SaveReblockingParameters(parameters);
+
+                form.OpenModel(TestModel.Write(_folder));
+                Assert.Equal("10.00", form.Find<TextBox>("txtBoxTargetBlockSizeX").Text);
+                form.LoadReblockingParameters(parameters);
+
+                Assert.Empty(form.Messages);
+                Assert.Equal("Datamine", form.Find<ComboBox>("comboBoxTargetType").Text);
+                Assert.Equal("20.00", form.Find<TextBox>("txtBoxTargetBlockSizeX").Text);
+                Assert.Equal("2", form.Find<TextBox>("txtBoxTargetBlockCountX").Text);
+                var rows = form.ReblockingGrid.Rows.Cast<DataGridViewRow>().ToList();
+                Assert.Equal(new object[] { CheckState.Checked, CheckState.Unchecked, CheckState.Checked }, rows.Select(r => r.Cells[0].Value));
+                Assert.Equal(new object[] { "Average Replace Missing", "Average", "Fractional Category" }, rows.Select(r => r.Cells[5].Value));
+                Assert.Equal("1.5", rows[0].Cells[4].Value);
+            }
+        }
+
+        [Fact]
+        public void AWindowStartedWithProjectAndInputShowsThatWorkspace()
+        {
+            var project = Path.Combine(_folder, "mine.gpr");
+            File.WriteAllText(project, "GEMS project");
+            TestModel.Write(_folder, "Pit.bm");
+
+            using (var form = new TestMainForm("project=" + project, "input=Pit"))
+            {
+                Assert.Empty(form.Messages);
+                Assert.Equal("Sample", form.Find<TextBox>("txtBoxName").Text);
+            }
+
+            using (var form = new TestMainForm("project=" + project, "input=Stockpile"))
+            {
+                Assert.Contains("no workspace Stockpile", Assert.Single(form.Messages));
+                Assert.Equal(string.Empty, form.Find<TextBox>("txtBoxName").Text);
+            }
+        }
+
+        private static void SetBlockSize(TestMainForm form, string size)
+        {
+            foreach (var axis in "XYZ")
+            {
+                form.Find<TextBox>("txtBoxTargetBlockSize" + axis).Text = size;
+            }
+        }
+    }
+}

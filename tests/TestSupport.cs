@@ -1,0 +1,97 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Evveto.SharedComponents.Applications.BlockModelConverter.Tests
+{
+    /// <summary>
+    /// The main window with its messages recorded instead of shown.
+    /// </summary>
+    internal sealed class TestMainForm : MainForm
+    {
+        public readonly List<string> Messages = new List<string>();
+
+        public TestMainForm(params string[] args)
+            : base(new CommandLineArgs(args))
+        {
+        }
+
+        protected override void ShowMessage(string text)
+        {
+            Messages.Add(text);
+        }
+
+        public T Find<T>(string name) where T : Control
+        {
+            return (T)Controls.Find(name, true).Single();
+        }
+
+        public DataGridView ReblockingGrid
+        {
+            get { return Find<DataGridView>("attributesDataGrid"); }
+        }
+
+        /// <summary>
+        /// Ticks a row of the reblocking grid and sets its method (and weight-by), as a user would.
+        /// </summary>
+        public void Include(string attribute, string method, string weightBy = null)
+        {
+            var row = ReblockingGrid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[1].Value == attribute);
+            row.Cells[0].Value = CheckState.Checked;
+            row.Cells[5].Value = method;
+            if (weightBy != null)
+            {
+                row.Cells[6].Value = weightBy;
+            }
+        }
+    }
+
+    internal static class TestModel
+    {
+        /// <summary>
+        /// A 4 x 4 x 2 model of 10 m blocks from the origin: au = i + 4j + 16k; density 1 on the
+        /// lower level, 2 on the upper, and none in block (0,0,1); rock 1 in column (0,0), else 2.
+        /// </summary>
+        public static string Write(string folder, string fileName = "sample.mdl", string densityName = "density")
+        {
+            var text = new StringBuilder();
+            text.AppendLine("name,Sample");
+            text.AppendLine("description,Hand-written sample");
+            text.AppendLine("origin,0,0,0");
+            text.AppendLine("extents,40,40,20");
+            text.AppendLine("blocksize,10,10,10");
+            text.AppendLine("attribute,au,double,0,Gold grade");
+            text.AppendLine("attribute," + densityName + ",double,2.5,Dry density");
+            text.AppendLine("attribute,rock,integer,0,Rock code");
+            for (var k = 0; k < 2; k++)
+            {
+                for (var j = 0; j < 4; j++)
+                {
+                    for (var i = 0; i < 4; i++)
+                    {
+                        var density = i == 0 && j == 0 && k == 1 ? string.Empty : (k + 1).ToString(CultureInfo.InvariantCulture);
+                        text.AppendLine(string.Format(CultureInfo.InvariantCulture, "block,{0},{1},{2},{3},{4},{5}", (10 * i) + 5, (10 * j) + 5, (10 * k) + 5, i + (4 * j) + (16 * k), density, i == 0 && j == 0 ? 1 : 2));
+                    }
+                }
+            }
+
+            var path = Path.Combine(folder, fileName);
+            File.WriteAllText(path, text.ToString());
+            return path;
+        }
+
+        public static string NewFolder()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "bmc-tests", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            return folder;
+        }
+    }
+}
