@@ -119,11 +119,12 @@ namespace SharedBlockModelWrapper
 
         /// <summary>
         /// Each attribute as the attributes grid shows it: name, method text, weight-by,
-        /// replacement value and type text.
+        /// replacement value and type text. Weight attributes come first, so that a weight has its
+        /// replacement value before an attribute is weighted by it.
         /// </summary>
         public IList<Tuple<string, string, string, string, string>> GetAttributes()
         {
-            return _attributes.Select(a => Tuple.Create(
+            return _attributes.OrderBy(a => _attributes.Any(o => o.IsWeighted && o.WeightBy == a.Name) ? 0 : 1).Select(a => Tuple.Create(
                 a.Name,
                 CultureInfo.InvariantCulture.TextInfo.ToTitleCase(a.Method.ToString().Substring(CalculationPrefix.Length).Replace('_', ' ').ToLowerInvariant()),
                 a.WeightBy,

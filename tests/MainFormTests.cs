@@ -129,8 +129,11 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Tests
                 form.OpenModel(TestModel.Write(_folder));
                 SetBlockSize(form, "20");
                 form.Find<ComboBox>("comboBoxTargetType").SelectedItem = "Datamine";
-                form.Include("au", "Average Replace Missing");
-                form.ReblockingGrid.Rows[0].Cells[4].Value = "1.5";
+                form.Include("au", "Average Replace Missing", "density");
+                form.SetCell(0, 4, "1.5");
+                // The weight's replacement value as typed; leaving the cell clears the grid's error.
+                form.SetCell(1, 4, "2.5");
+                form.ReblockingGrid.Rows[1].Cells[4].ErrorText = string.Empty;
                 form.Include("rock", "Fractional Category");
                 var parameters = Path.Combine(_folder, "parameters.xml");
                 form.SaveReblockingParameters(parameters);
@@ -144,9 +147,15 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Tests
                 Assert.Equal("20.00", form.Find<TextBox>("txtBoxTargetBlockSizeX").Text);
                 Assert.Equal("2", form.Find<TextBox>("txtBoxTargetBlockCountX").Text);
                 var rows = form.ReblockingGrid.Rows.Cast<DataGridViewRow>().ToList();
-                Assert.Equal(new object[] { CheckState.Checked, CheckState.Unchecked, CheckState.Checked }, rows.Select(r => r.Cells[0].Value));
+                Assert.Equal(new object[] { CheckState.Checked, CheckState.Checked, CheckState.Checked }, rows.Select(r => r.Cells[0].Value));
                 Assert.Equal(new object[] { "Average Replace Missing", "Average", "Fractional Category" }, rows.Select(r => r.Cells[5].Value));
-                Assert.Equal("1.5", rows[0].Cells[4].Value);
+                Assert.Equal(new object[] { "1.5", "2.5" }, rows.Take(2).Select(r => r.Cells[4].Value));
+                Assert.Equal("density", rows[0].Cells[6].Value);
+
+                form.Reblock();
+
+                Assert.Empty(form.Messages);
+                Assert.Equal(new[] { "au", "density", "rock_1", "rock_2" }, form.Find<DataGridView>("attributesGrid").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
             }
         }
 

@@ -43,13 +43,22 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Tests
         /// </summary>
         public void Include(string attribute, string method, string weightBy = null)
         {
-            var row = ReblockingGrid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[1].Value == attribute);
-            row.Cells[0].Value = CheckState.Checked;
-            row.Cells[5].Value = method;
+            var row = ReblockingGrid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[1].Value == attribute).Index;
+            SetCell(row, 0, CheckState.Checked);
+            SetCell(row, 5, method);
             if (weightBy != null)
             {
-                row.Cells[6].Value = weightBy;
+                SetCell(row, 6, weightBy);
             }
+        }
+
+        /// <summary>
+        /// Sets a cell of the reblocking grid with no other cell being edited, as after a click.
+        /// </summary>
+        public void SetCell(int row, int column, object value)
+        {
+            ReblockingGrid.CurrentCell = null;
+            ReblockingGrid.Rows[row].Cells[column].Value = value;
         }
     }
 
