@@ -208,7 +208,7 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter
             {
                 progressDialog.SetLabel(caption);
                 progressDialog.Show();
-                progressDialog.Refresh();
+                Application.DoEvents();
                 try
                 {
                     operation();

@@ -44,7 +44,8 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Tests
         public void Include(string attribute, string method, string weightBy = null)
         {
             var row = ReblockingGrid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[1].Value == attribute).Index;
-            SetCell(row, 0, CheckState.Checked);
+            // A click on the include box stores a bool under Mono.
+            SetCell(row, 0, true);
             SetCell(row, 5, method);
             if (weightBy != null)
             {

@@ -105,9 +105,9 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
 
             // Config the data values
             includeColumn.ReadOnly = false;
-            // The include column holds CheckState values rather than bool, so every check
-            // elsewhere compares against CheckState.Checked; Indeterminate also counts as included
-            // in IsRowChecked.
+            // The include column holds CheckState values, but a click under Mono stores a bool, so
+            // the checks elsewhere read both forms; Indeterminate also counts as included in
+            // IsRowChecked.
             includeColumn.ValueType = typeof(CheckState);
             includeColumn.TrueValue = CheckState.Checked;
             includeColumn.FalseValue = CheckState.Unchecked;
@@ -303,7 +303,7 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
                 // Unchecked rows and Fractional Category rows are skipped here; the latter are
                 // returned by PopulateReblockingClassificationAttributes instead, so each checked
                 // row lands in exactly one of the two lists.
-                if (!row.Cells[includeColumn.Index].Value.Equals(CheckState.Checked)
+                if (GetIncludeCheckState(row) != CheckState.Checked
                     || string.Equals(row.Cells[calculationMethodColumn.Index].Value.ToString(), MultiPercentageCalculationMethod, StringComparison.OrdinalIgnoreCase))
                 {
                     continue;
@@ -392,7 +392,7 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
         {
             // The mirror of the filter in PopulateReblockingAttributes: checked rows whose method
             // is Fractional Category, compared ignoring case.
-            return attributesDataGrid.Rows.Cast<DataGridViewRow>().Where(row => row.Cells[includeColumn.Index].Value.Equals(CheckState.Checked) &&
+            return attributesDataGrid.Rows.Cast<DataGridViewRow>().Where(row => GetIncludeCheckState(row) == CheckState.Checked &&
                                                                                 string.Equals(
                                                                                     row.Cells[calculationMethodColumn.Index].Value.ToString(),
                                                                                     MultiPercentageCalculationMethod, StringComparison.OrdinalIgnoreCase)).
@@ -462,6 +462,9 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
             if (reblocking != null)
             {
                 var attributeValues = reblocking.GetAttributes();
+
+                // Leaves any cell being edited, so that its edit is not kept over the values set here.
+                attributesDataGrid.CurrentCell = null;
 
                 // Clear out the old values
                 foreach (DataGridViewRow datarow in attributesDataGrid.Rows)
@@ -980,9 +983,8 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
         /// <returns>True if the cell is part of the selected row</returns>
         private static bool IsRowChecked(DataGridViewCell cell)
         {
-            // The cast requires the cell to hold a CheckState, as every write in this control
-            // does.
-            var state = (CheckState)cell.Value;
+            // A click under Mono stores a bool rather than the column's CheckState.
+            var state = cell.Value is bool ? ((bool)cell.Value ? CheckState.Checked : CheckState.Unchecked) : (CheckState)cell.Value;
             return state == CheckState.Indeterminate || state == CheckState.Checked;
         }
         #endregion
