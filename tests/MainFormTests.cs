@@ -131,9 +131,7 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Tests
                 form.Find<ComboBox>("comboBoxTargetType").SelectedItem = "Datamine";
                 form.Include("au", "Average Replace Missing", "density");
                 form.SetCell(0, 4, "1.5");
-                // The weight's replacement value as typed; leaving the cell clears the grid's error.
-                form.SetCell(1, 4, "2.5");
-                form.ReblockingGrid.Rows[1].Cells[4].ErrorText = string.Empty;
+                form.EditCell(1, 4, "2.5");
                 form.Include("rock", "Fractional Category");
                 var parameters = Path.Combine(_folder, "parameters.xml");
                 form.SaveReblockingParameters(parameters);

@@ -54,6 +54,20 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Tests
         }
 
         /// <summary>
+        /// Types into a cell of the reblocking grid and leaves it, which validates the text.
+        /// </summary>
+        public void EditCell(int row, int column, string text)
+        {
+            Show();
+            Find<TabControl>("tabControl").SelectedIndex = 2;
+            ReblockingGrid.CurrentCell = ReblockingGrid.Rows[row].Cells[column];
+            ReblockingGrid.BeginEdit(true);
+            Assert.NotNull(ReblockingGrid.EditingControl);
+            ReblockingGrid.EditingControl.Text = text;
+            ReblockingGrid.CurrentCell = null;
+        }
+
+        /// <summary>
         /// Sets a cell of the reblocking grid with no other cell being edited, as after a click.
         /// </summary>
         public void SetCell(int row, int column, object value)

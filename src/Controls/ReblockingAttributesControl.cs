@@ -105,6 +105,9 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
 
             // Config the data values
             includeColumn.ReadOnly = false;
+            // Mono lets a read-only column win over a cell's own ReadOnly, so these columns stay
+            // editable and their cells are locked and unlocked one by one below.
+            replacementValueColumn.ReadOnly = calculationMethodColumn.ReadOnly = weightByColumn.ReadOnly = false;
             // The include column holds CheckState values, but a click under Mono stores a bool, so
             // the checks elsewhere read both forms; Indeterminate also counts as included in
             // IsRowChecked.
@@ -964,7 +967,9 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
             {
 
                 // validation only applies to a row that is checked and not specfically specified.
-                var replaceValue = targetRow.Cells[replacementValueColumn.Index].Value as string;
+                // The text being validated may not be committed to the cell yet (under Mono it never
+                // is before validation), so the edited text is read.
+                var replaceValue = e.FormattedValue as string;
                 if (!string.IsNullOrEmpty(replaceValue))
                 {
                     // Parsed with the current culture and any number style, unlike the invariant
