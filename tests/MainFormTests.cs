@@ -27,6 +27,7 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Tests
                 Assert.Equal("10.00", form.Find<TextBox>("txtBoxSourceBlockSizeX").Text);
                 Assert.Equal("40", form.Find<TextBox>("txtBoxTargetUpperX").Text);
                 Assert.Equal(new[] { "double", "double", "integer" }, form.ReblockingGrid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[2].Value));
+                Assert.Equal(new[] { 4, 4, 6 }, form.ReblockingGrid.Rows.Cast<DataGridViewRow>().Select(r => ((DataGridViewComboBoxCell)r.Cells[5]).Items.Count));
             }
         }
 

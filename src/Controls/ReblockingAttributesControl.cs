@@ -231,9 +231,8 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
                 dataRow.Selected = false;
                 dataRow.Cells[includeColumn.Index].Value = CheckState.Unchecked;
 
-                // We want to show only relevant calculation values for each type
-                calculationMethodColumn.Items.Clear();
-
+                // We want to show only relevant calculation values for each type, in each cell's own
+                // list; the column's list stays empty (Mono copies it into every cell of the column).
                 var type = dataRow.Cells[typeColumn.Index].Value;
 
                 var calculationMethodCell = dataRow.Cells[calculationMethodColumn.Index] as DataGridViewComboBoxCell;
