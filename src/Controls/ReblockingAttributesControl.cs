@@ -109,8 +109,7 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
             // editable and their cells are locked and unlocked one by one below.
             replacementValueColumn.ReadOnly = calculationMethodColumn.ReadOnly = weightByColumn.ReadOnly = false;
             // The include column holds CheckState values, but a click under Mono stores a bool, so
-            // the checks elsewhere read both forms; Indeterminate also counts as included in
-            // IsRowChecked.
+            // the checks elsewhere read both forms through GetIncludeCheckState.
             includeColumn.ValueType = typeof(CheckState);
             includeColumn.TrueValue = CheckState.Checked;
             includeColumn.FalseValue = CheckState.Unchecked;
@@ -961,7 +960,7 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
             // Validates only the replacement value of the included row recorded as the current
             // weight.
             if (e.ColumnIndex == replacementValueColumn.Index &&
-                IsRowChecked(targetRow.Cells[includeColumn.Index]) &&
+                GetIncludeCheckState(targetRow) != CheckState.Unchecked &&
                 _validationNameForReplacementValue == targetRow.Cells[nameColumn.Index].Value as string)
             {
 
@@ -980,17 +979,6 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
             }
         }
 
-        /// <summary>
-        /// Checks to see if the cell is part of the selected rows
-        /// </summary>
-        /// <param name="cell">The data grid view cell to check for being selected</param>
-        /// <returns>True if the cell is part of the selected row</returns>
-        private static bool IsRowChecked(DataGridViewCell cell)
-        {
-            // A click under Mono stores a bool rather than the column's CheckState.
-            var state = cell.Value is bool ? ((bool)cell.Value ? CheckState.Checked : CheckState.Unchecked) : (CheckState)cell.Value;
-            return state == CheckState.Indeterminate || state == CheckState.Checked;
-        }
         #endregion
 
         /// <summary>
