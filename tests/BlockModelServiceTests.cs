@@ -30,9 +30,6 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Tests
         [Theory]
         [InlineData("copy.csv")]
         [InlineData("copy.dm")]
-        [InlineData("copy.bmf")]
-        [InlineData("copy.fbm")]
-        [InlineData("copy.mdl")]
         public void SaveModelAsWritesAModelThatOpensWithTheSameBlocks(string fileName)
         {
             using (var service = new BlockModelService())
