@@ -1,6 +1,5 @@
-// Stand-in for the maker's reblocking engine (SharedBlockModelWrapper.BlockModelReblock): builds a
-// model over a new regular grid from the source blocks whose centres lie in each new block, and
-// writes and reads its settings as an XML parameters file.
+// Stand-in for the maker's reblocking engine: builds a model over a new regular grid from the source
+// blocks whose centres lie in each new block, and writes and reads its settings as XML.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -15,26 +14,15 @@ namespace SharedBlockModelWrapper
 {
     public sealed class BlockModelReblock : IDisposable
     {
-        private const string CalculationPrefix = "CALCULATION_";
-
         private static readonly string[] Axes = { "X", "Y", "Z" };
-
         private readonly Model3 _source;
-
         private readonly List<ReblockAttribute> _attributes = new List<ReblockAttribute>();
-
         private readonly List<string> _classificationAttributes = new List<string>();
-
         private double[] _blockSize = new double[3];
-
         private double[] _minExtents = new double[3];
-
         private double[] _maxExtents = new double[3];
-
         private BmSaveModelType _outputType;
-
         private BmRptType _reportType;
-
         private bool _isDisposed;
 
         public BlockModelReblock(Model3 source)
@@ -69,25 +57,16 @@ namespace SharedBlockModelWrapper
         }
 
         /// <summary>
-        /// Adds an attribute to reblock by a method; when weighted, averages are weighted by the
-        /// weight attribute, whose replacement value stands in where a block lacks a weight.
+        /// When weighted, averages are weighted by the weight attribute, whose replacement value
+        /// stands in where a block lacks a weight.
         /// </summary>
         public void AddAttribute(string name, bool isWeighted, string weightBy, BmReportAttributeCalculation method, double replacementValue, double weightReplacementValue, string type = null)
         {
-            _attributes.Add(new ReblockAttribute
-                {
-                    Name = name,
-                    IsWeighted = isWeighted,
-                    WeightBy = weightBy,
-                    Method = method,
-                    ReplacementValue = replacementValue,
-                    WeightReplacementValue = weightReplacementValue,
-                    Type = type
-                });
+            _attributes.Add(new ReblockAttribute { Name = name, IsWeighted = isWeighted, WeightBy = weightBy, Method = method, ReplacementValue = replacementValue, WeightReplacementValue = weightReplacementValue, Type = type });
         }
 
         /// <summary>
-        /// Adds an attribute whose categories become one attribute each, holding their fraction.
+        /// Each category of the attribute becomes an attribute holding its fraction.
         /// </summary>
         public void AddClassificationAttribute(string name)
         {
@@ -118,17 +97,17 @@ namespace SharedBlockModelWrapper
         }
 
         /// <summary>
-        /// Each attribute as the attributes grid shows it: name, method text, weight-by,
-        /// replacement value and type text. Weight attributes come first, so that a weight has its
-        /// replacement value before an attribute is weighted by it.
+        /// Each attribute as the grid shows it: name, method text, weight-by, replacement value and
+        /// type. Weight attributes come first, so that a weight has its replacement value before an
+        /// attribute is weighted by it.
         /// </summary>
         public IList<Tuple<string, string, string, string, string>> GetAttributes()
         {
             return _attributes.OrderBy(a => _attributes.Any(o => o.IsWeighted && o.WeightBy == a.Name) ? 0 : 1).Select(a => Tuple.Create(
                 a.Name,
-                CultureInfo.InvariantCulture.TextInfo.ToTitleCase(a.Method.ToString().Substring(CalculationPrefix.Length).Replace('_', ' ').ToLowerInvariant()),
+                CultureInfo.InvariantCulture.TextInfo.ToTitleCase(a.Method.ToString().Substring("CALCULATION_".Length).Replace('_', ' ').ToLowerInvariant()),
                 a.WeightBy,
-                a.ReplacementValue.ToString("R", CultureInfo.InvariantCulture),
+                Text(a.ReplacementValue),
                 a.Type)).ToList();
         }
 
@@ -157,18 +136,15 @@ namespace SharedBlockModelWrapper
                 }
             }
 
-            var names = _attributes.Select(a => a.Name)
-                .Concat(_attributes.Where(a => a.IsWeighted).Select(a => a.WeightBy))
-                .Concat(_classificationAttributes);
-            errors.AddRange(names.Where(name => SourceAttribute(name) == null).Distinct()
-                .Select(name => "The model has no attribute " + name + "."));
+            var names = _attributes.Select(a => a.Name).Concat(_attributes.Where(a => a.IsWeighted).Select(a => a.WeightBy)).Concat(_classificationAttributes);
+            errors.AddRange(names.Where(name => SourceAttribute(name) == null).Distinct().Select(name => "The model has no attribute " + name + "."));
             errors.ForEach(BlockModelling.ReportError);
             return errors.Count == 0;
         }
 
         /// <summary>
-        /// The model over the target grid: a block for each new block that holds source block
-        /// centres, with each attribute's value worked out from those source blocks.
+        /// A block for each new block that holds source block centres, with each attribute worked
+        /// out from those source blocks.
         /// </summary>
         public Model3 reblock()
         {
@@ -182,25 +158,21 @@ namespace SharedBlockModelWrapper
                 result.UserExtents[axis] = _maxExtents[axis] - _minExtents[axis];
             }
 
-            var groups = _source.Blocks.Keys.GroupBy(cell => result.CellAt(_source.Centre(cell)))
-                .Where(group => group.Key >= 0).ToList();
+            var groups = _source.Blocks.Keys.GroupBy(cell => result.CellAt(_source.Centre(cell))).Where(group => group.Key >= 0).ToList();
             var columns = new List<Func<List<int>, string>>();
             foreach (var attribute in _attributes)
             {
                 var source = SourceAttribute(attribute.Name);
-                var isAverage = attribute.Method == BmReportAttributeCalculation.CALCULATION_AVERAGE
-                                || attribute.Method == BmReportAttributeCalculation.CALCULATION_WEIGHTED_AVERAGE
-                                || attribute.Method == BmReportAttributeCalculation.CALCULATION_AVERAGE_REPLACE_MISSING;
-                var type = isAverage ? TrueValueType.TVT_DOUBLE : source.GetTrueValueType();
-                result.Attributes.Add(new Attr(source.Name, type, source.DefaultValue.GetString(), source.Description));
-                columns.Add(cells => isAverage ? Average(attribute, cells) : MostFrequent(attribute, source, cells));
+                var isAverage = attribute.Method != BmReportAttributeCalculation.CALCULATION_PROPORTION_HIGHEST_FREQUENCY
+                                && attribute.Method != BmReportAttributeCalculation.CALCULATION_MAJORITY_ORDERED;
+                result.Attributes.Add(new Attr(source.Name, isAverage ? TrueValueType.TVT_DOUBLE : source.GetTrueValueType(), source.DefaultValue.GetString(), source.Description));
+                columns.Add(cells => isAverage ? Average(attribute, source, cells) : MostFrequent(attribute, source, cells));
             }
 
             foreach (var name in _classificationAttributes)
             {
                 var source = SourceAttribute(name);
-                var categories = groups.SelectMany(group => group).Select(cell => ValueOf(cell, source, null)).Distinct().OrderBy(c => c, StringComparer.Ordinal);
-                foreach (var category in categories)
+                foreach (var category in groups.SelectMany(group => group).Select(cell => ValueOf(cell, source, null)).Distinct().OrderBy(c => c, StringComparer.Ordinal))
                 {
                     result.Attributes.Add(new Attr(name + "_" + category, TrueValueType.TVT_DOUBLE, "0", "Fraction of blocks whose " + name + " is " + category));
                     columns.Add(cells => Text(cells.Count(cell => ValueOf(cell, source, null) == category) / (double)cells.Count));
@@ -236,8 +208,7 @@ namespace SharedBlockModelWrapper
                         new XAttribute("replacementValue", a.ReplacementValue),
                         new XAttribute("weightReplacementValue", a.WeightReplacementValue),
                         new XAttribute("type", a.Type ?? string.Empty))),
-                    _classificationAttributes.Select(name => new XElement("ClassificationAttribute", new XAttribute("name", name))))
-                    .Save(fileName);
+                    _classificationAttributes.Select(name => new XElement("ClassificationAttribute", new XAttribute("name", name)))).Save(fileName);
                 return 0;
             }
             catch (Exception e) when (e is IOException || e is UnauthorizedAccessException || e is ArgumentException)
@@ -248,10 +219,9 @@ namespace SharedBlockModelWrapper
         }
 
         /// <summary>
-        /// Reads the settings that WriteParameters wrote: 0 on success.
+        /// Reads what WriteParameters wrote: 0 on success; when validating, the settings must also
+        /// pass validate().
         /// </summary>
-        /// <param name="fileName">The parameters file.</param>
-        /// <param name="isValidating">Whether the settings read must also pass validate().</param>
         public int ReadParameters(string fileName, bool isValidating)
         {
             try
@@ -263,20 +233,20 @@ namespace SharedBlockModelWrapper
                 _minExtents = Vector(root, "MinExtents");
                 _maxExtents = Vector(root, "MaxExtents");
                 _attributes.Clear();
-                foreach (var element in root.Elements("Attribute"))
+                foreach (var e in root.Elements("Attribute"))
                 {
                     AddAttribute(
-                        (string)element.Attribute("name"),
-                        (bool)element.Attribute("weighted"),
-                        (string)element.Attribute("weightBy"),
-                        (BmReportAttributeCalculation)Enum.Parse(typeof(BmReportAttributeCalculation), (string)element.Attribute("method")),
-                        (double)element.Attribute("replacementValue"),
-                        (double)element.Attribute("weightReplacementValue"),
-                        (string)element.Attribute("type"));
+                        (string)e.Attribute("name"),
+                        (bool)e.Attribute("weighted"),
+                        (string)e.Attribute("weightBy"),
+                        (BmReportAttributeCalculation)Enum.Parse(typeof(BmReportAttributeCalculation), (string)e.Attribute("method")),
+                        (double)e.Attribute("replacementValue"),
+                        (double)e.Attribute("weightReplacementValue"),
+                        (string)e.Attribute("type"));
                 }
 
                 _classificationAttributes.Clear();
-                _classificationAttributes.AddRange(root.Elements("ClassificationAttribute").Select(element => (string)element.Attribute("name")));
+                _classificationAttributes.AddRange(root.Elements("ClassificationAttribute").Select(e => (string)e.Attribute("name")));
             }
             catch (Exception e) when (e is IOException || e is UnauthorizedAccessException || e is XmlException || e is FormatException || e is ArgumentException)
             {
@@ -322,25 +292,17 @@ namespace SharedBlockModelWrapper
         }
 
         /// <summary>
-        /// A block's value as text: its own, else the replacement where one is given, else the
-        /// attribute's default.
+        /// A block's own value, else the replacement where one is given, else the default.
         /// </summary>
         private string ValueOf(int cell, Attr attribute, double? replacement)
         {
-            return _source.Blocks[cell][_source.Attributes.IndexOf(attribute)]
-                   ?? (replacement.HasValue ? Text(replacement.Value) : attribute.DefaultValue.GetString());
+            return _source.Blocks[cell][_source.Attributes.IndexOf(attribute)] ?? (replacement.HasValue ? Text(replacement.Value) : attribute.DefaultValue.GetString());
         }
 
-        private string Average(ReblockAttribute attribute, List<int> cells)
+        private string Average(ReblockAttribute attribute, Attr source, List<int> cells)
         {
-            var source = SourceAttribute(attribute.Name);
             var weight = attribute.IsWeighted ? SourceAttribute(attribute.WeightBy) : null;
-            double? replacement = null;
-            if (attribute.Method == BmReportAttributeCalculation.CALCULATION_AVERAGE_REPLACE_MISSING)
-            {
-                replacement = attribute.ReplacementValue;
-            }
-
+            var replacement = attribute.Method == BmReportAttributeCalculation.CALCULATION_AVERAGE_REPLACE_MISSING ? attribute.ReplacementValue : (double?)null;
             double sum = 0, weights = 0;
             foreach (var cell in cells)
             {
@@ -353,13 +315,11 @@ namespace SharedBlockModelWrapper
         }
 
         /// <summary>
-        /// The most frequent value; ties go to the first met, or for the ordered majority to the
-        /// lowest.
+        /// The most frequent value; ties go to the first met, or for the ordered majority to the lowest.
         /// </summary>
         private string MostFrequent(ReblockAttribute attribute, Attr source, List<int> cells)
         {
-            var counts = cells.Select(cell => ValueOf(cell, source, null)).GroupBy(value => value)
-                .OrderByDescending(group => group.Count());
+            var counts = cells.Select(cell => ValueOf(cell, source, null)).GroupBy(value => value).OrderByDescending(group => group.Count());
             if (attribute.Method == BmReportAttributeCalculation.CALCULATION_MAJORITY_ORDERED)
             {
                 counts = counts.ThenBy(group => new Value(group.Key).As(source.GetTrueValueType()));
@@ -370,13 +330,10 @@ namespace SharedBlockModelWrapper
 
         private sealed class ReblockAttribute
         {
-            public string Name;
+            public string Name, WeightBy, Type;
             public bool IsWeighted;
-            public string WeightBy;
             public BmReportAttributeCalculation Method;
-            public double ReplacementValue;
-            public double WeightReplacementValue;
-            public string Type;
+            public double ReplacementValue, WeightReplacementValue;
         }
     }
 }

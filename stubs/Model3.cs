@@ -1,5 +1,5 @@
-// Stand-in for the maker's block model wrapper (SharedBlockModelWrapper): a regular grid model
-// that holds, for each block it has, one text value per attribute. ModelFile.cs reads and writes it.
+// Stand-in for the maker's block model wrapper: a regular grid model holding, for each block it
+// has, one text value per attribute. ModelFile.cs reads and writes it.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -14,26 +14,20 @@ namespace SharedBlockModelWrapper
         DISCRETE
     }
 
-    /// <summary>
-    /// Hidden name of the model type that the controls cast a Model3 to for its corners.
-    /// </summary>
+    // The two hidden names of the model types that the controls cast a Model3 to.
     public interface __nbf3d8b730ae93b7a647b21dc
     {
         double[] Origin { get; }
-
         double[] UserExtents { get; }
     }
 
-    /// <summary>
-    /// Hidden name of the model type that the controls cast a Model3 to for its attributes.
-    /// </summary>
     public interface __n3e43cb8b09251fbe89d9b86c
     {
         AttrList GetAttributeList();
     }
 
     /// <summary>
-    /// One value of a block or an attribute's default, kept as invariant text.
+    /// A block's value or an attribute's default, kept as invariant text.
     /// </summary>
     public class Value
     {
@@ -64,9 +58,7 @@ namespace SharedBlockModelWrapper
             return _text;
         }
 
-        /// <summary>
-        /// The value read as the given type; throws FormatException when the text is not one.
-        /// </summary>
+        // Throws FormatException when the text is no value of the type.
         internal IComparable As(TrueValueType type)
         {
             switch (type)
@@ -98,9 +90,7 @@ namespace SharedBlockModelWrapper
         }
 
         public string Name { get; }
-
         public string Description { get; }
-
         public Value DefaultValue { get; }
 
         public bool IsCalculated
@@ -131,13 +121,9 @@ namespace SharedBlockModelWrapper
         }
     }
 
-    public class AttrList : List<Attr>
-    {
-    }
+    public class AttrList : List<Attr> { }
 
-    /// <summary>
-    /// Position of one block: its cell number in the grid.
-    /// </summary>
+    // A block's position: its cell number in the grid.
     public class Index
     {
         internal int Cell;
@@ -166,34 +152,21 @@ namespace SharedBlockModelWrapper
 
     public class Model3 : IDisposable, __nbf3d8b730ae93b7a647b21dc, __n3e43cb8b09251fbe89d9b86c
     {
-        /// <summary>
-        /// The blocks held, by cell number (x fastest, then y, then z); a null value is a value the
-        /// block lacks.
-        /// </summary>
+        // The blocks held, by cell number (x fastest, then y, then z); null is a value the block lacks.
         internal readonly SortedDictionary<int, string[]> Blocks = new SortedDictionary<int, string[]>();
-
         internal readonly AttrList Attributes = new AttrList();
 
         public string ModelName { get; set; } = string.Empty;
-
         public string ModelDescription { get; set; } = string.Empty;
-
         public double[] Origin { get; } = new double[3];
-
         public double[] UserExtents { get; } = new double[3];
-
         public double[] RotationOrigin { get; } = new double[3];
 
-        /// <summary>
-        /// Rotation angles about X, Y and Z.
-        /// </summary>
+        // Rotation angles about X, Y and Z.
         internal double[] Rotation { get; } = new double[3];
-
         internal double[] BlockSize { get; } = new double[3];
 
-        /// <summary>
-        /// A regular model has one level of blocks.
-        /// </summary>
+        // A regular model has one level of blocks.
         public int UserLevel
         {
             get { return 0; }
@@ -209,9 +182,7 @@ namespace SharedBlockModelWrapper
             get { return Blocks.Count; }
         }
 
-        /// <summary>
-        /// A model read from nothing, or from a file that failed, has no grid.
-        /// </summary>
+        // A model read from nothing, or from a file that failed, has no grid.
         public bool IsNULL()
         {
             return !(BlockSize[0] > 0);
@@ -249,9 +220,7 @@ namespace SharedBlockModelWrapper
             return new BlockIterator(Blocks.Keys);
         }
 
-        /// <summary>
-        /// A regular model's block has no sub-blocks: the block itself is its only voxel.
-        /// </summary>
+        // A regular model's block has no sub-blocks: the block itself is its only voxel.
         public BlockIterator GetVoxelIterator(Index index)
         {
             return new BlockIterator(new[] { index.Cell });
@@ -262,9 +231,7 @@ namespace SharedBlockModelWrapper
             return Colour.DISCRETE;
         }
 
-        /// <summary>
-        /// The block's value, or the attribute's default where the block lacks one.
-        /// </summary>
+        // The block's value, or the attribute's default where the block lacks one.
         public Value Get(Index index, Attr attribute)
         {
             return new Value(Blocks[index.Cell][Attributes.IndexOf(attribute)] ?? attribute.DefaultValue.GetString());
@@ -285,9 +252,7 @@ namespace SharedBlockModelWrapper
             return (int)Math.Round(UserExtents[axis] / BlockSize[axis]);
         }
 
-        /// <summary>
-        /// The cell whose block holds the point, or -1 for a point outside the model.
-        /// </summary>
+        // The cell whose block holds the point, or -1 outside the model.
         internal int CellAt(double[] point)
         {
             var cell = 0;

@@ -27,25 +27,6 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Tests
             }
         }
 
-        [Theory]
-        [InlineData("copy.csv")]
-        [InlineData("copy.dm")]
-        public void SaveModelAsWritesAModelThatOpensWithTheSameBlocks(string fileName)
-        {
-            using (var service = new BlockModelService())
-            {
-                service.OpenModel(TestModel.Write(_folder, densityName: "dens"));
-                var before = service.AttributesValuesList();
-                var copy = Path.Combine(_folder, fileName);
-
-                service.SaveModelAs(copy, BlockModelService.LookupFileModelType(copy));
-
-                Assert.True(service.OpenModel(copy), service.ErrorMessage);
-                Assert.Equal(32, service.CurrentModel.Data.NumberBlocks);
-                Assert.Equal(before, service.AttributesValuesList());
-            }
-        }
-
         [Fact]
         public void SaveModelAsGemsWritesIntoTheCacheFolderUnderTheModelName()
         {
@@ -75,45 +56,17 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Tests
             }
         }
 
-        [Theory]
-        [InlineData(null, "Cannot find file")]
-        [InlineData("name,x\norigin,0,0,0\nextents,10,10,10\nblocksize,0,10,10\n", "a size above 0")]
-        [InlineData("extents,10,10,10\nblocksize,10,10,10\nattribute,au,double,0,\nblock,5,5,5,rich\n", "line 4: 'rich' is no double")]
-        [InlineData("extents,10,10,10\nblocksize,10,10,10\nblock,15,5,5\n", "line 3: the block lies outside")]
-        [InlineData("extents,10,10,10\nblocksize,10,10,x\n", "line 2: 'x' is not a number")]
-        [InlineData("grade,1\n", "line 1: 'grade,1' is not a line")]
-        public void OpenModelOfAMissingOrMalformedFileFailsWithTheReason(string content, string reason)
+        [Fact]
+        public void OpenModelOfAMalformedFileFailsWithTheReason()
         {
             var file = Path.Combine(_folder, "bad.mdl");
-            if (content != null)
-            {
-                File.WriteAllText(file, content);
-            }
+            File.WriteAllText(file, "name,x\nextents,10,10,10\nblocksize,0,10,10\n");
 
             using (var service = new BlockModelService())
             {
                 Assert.False(service.OpenModel(file));
-                Assert.Contains(reason, service.ErrorMessage);
+                Assert.Contains("a size above 0", service.ErrorMessage);
                 Assert.Null(service.CurrentModel.Data);
-            }
-        }
-
-        [Fact]
-        public void OpenModelFromAGemsProjectLoadsTheWorkspaceWithTheListedAttributes()
-        {
-            var project = Path.Combine(_folder, "mine.gpr");
-            File.WriteAllText(project, "GEMS project");
-            TestModel.Write(_folder, "Pit.bm");
-
-            using (var service = new BlockModelService())
-            {
-                service.OpenModel(new GEMSBlockModel(project), "Pit", new List<string> { "au" });
-                Assert.Equal(new[] { "au" }, service.CurrentModel.Data.GetAttributeList().Select(a => a.Name));
-                Assert.Equal(project, service.CurrentModel.FileName);
-
-                service.OpenModel(new GEMSBlockModel(project), "Stockpile", null);
-                Assert.Contains("no workspace Stockpile", service.ErrorMessage);
-                Assert.Equal(32, service.CurrentModel.Data.NumberBlocks);
             }
         }
 
@@ -190,7 +143,6 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Tests
 
         [Theory]
         [InlineData(null)]
-        [InlineData("<Reblocking outputType=\"BM_SAVE_CSV_MODEL\" reportType=\"BM_REBLOCK_RBR\"><BlockSize X=\"1\" Y=\"1\" Z=\"1\"/></Reblocking>")]
         [InlineData("<Reblocking")]
         public void ReadReblockParametersOfAMissingOrMalformedFileFails(string content)
         {

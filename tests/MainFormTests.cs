@@ -49,7 +49,8 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Tests
         {
             using (var form = new TestMainForm())
             {
-                form.OpenModel(TestModel.Write(_folder));
+                var source = TestModel.Write(_folder);
+                form.OpenModel(source);
                 var copy = Path.Combine(_folder, "copy.csv");
 
                 form.SaveModelAs(copy);
@@ -57,8 +58,10 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Tests
                 Assert.Empty(form.Messages);
                 using (var service = new BlockModelService())
                 {
+                    service.OpenModel(source);
+                    var values = service.AttributesValuesList();
                     Assert.True(service.OpenModel(copy));
-                    Assert.Equal(32, service.CurrentModel.Data.NumberBlocks);
+                    Assert.Equal(values, service.AttributesValuesList());
                 }
             }
         }
