@@ -306,97 +306,65 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter
             this.tabControl.SuspendLayout();
             this.SuspendLayout();
 
-            // menuStrip
             this.menuStrip.Items.AddRange(new ToolStripItem[] { this.fileMenuItem, this.reblockingMenuItem });
-            this.menuStrip.Name = "menuStrip";
 
-            // fileMenuItem
             this.fileMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.openMenuItem, this.saveMenuItem, this.saveAsMenuItem, this.fileSeparator, this.exitMenuItem });
-            this.fileMenuItem.Name = "fileMenuItem";
             this.fileMenuItem.Text = "&File";
 
-            // openMenuItem
-            this.openMenuItem.Name = "openMenuItem";
             this.openMenuItem.ShortcutKeys = Keys.Control | Keys.O;
             this.openMenuItem.Text = "&Open...";
             this.openMenuItem.Click += new EventHandler(this.OpenMenuItemClick);
 
-            // saveMenuItem
-            this.saveMenuItem.Name = "saveMenuItem";
             this.saveMenuItem.ShortcutKeys = Keys.Control | Keys.S;
             this.saveMenuItem.Text = "&Save";
             this.saveMenuItem.Click += new EventHandler(this.SaveMenuItemClick);
 
-            // saveAsMenuItem
-            this.saveAsMenuItem.Name = "saveAsMenuItem";
             this.saveAsMenuItem.Text = "Save &As...";
             this.saveAsMenuItem.Click += new EventHandler(this.SaveAsMenuItemClick);
 
-            // exitMenuItem
-            this.exitMenuItem.Name = "exitMenuItem";
             this.exitMenuItem.Text = "E&xit";
             this.exitMenuItem.Click += new EventHandler(this.ExitMenuItemClick);
 
-            // reblockingMenuItem
             this.reblockingMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.reblockMenuItem, this.saveParametersMenuItem, this.loadParametersMenuItem });
-            this.reblockingMenuItem.Name = "reblockingMenuItem";
             this.reblockingMenuItem.Text = "&Reblocking";
 
-            // reblockMenuItem
-            this.reblockMenuItem.Name = "reblockMenuItem";
             this.reblockMenuItem.Text = "&Reblock";
             this.reblockMenuItem.Click += new EventHandler(this.ReblockMenuItemClick);
 
-            // saveParametersMenuItem
-            this.saveParametersMenuItem.Name = "saveParametersMenuItem";
             this.saveParametersMenuItem.Text = "&Save Parameters...";
             this.saveParametersMenuItem.Click += new EventHandler(this.SaveParametersMenuItemClick);
 
-            // loadParametersMenuItem
-            this.loadParametersMenuItem.Name = "loadParametersMenuItem";
             this.loadParametersMenuItem.Text = "&Load Parameters...";
             this.loadParametersMenuItem.Click += new EventHandler(this.LoadParametersMenuItemClick);
 
-            // tabControl
             this.tabControl.Controls.Add(this.propertiesTabPage);
             this.tabControl.Controls.Add(this.attributesTabPage);
             this.tabControl.Controls.Add(this.reblockingTabPage);
             this.tabControl.Dock = DockStyle.Fill;
             this.tabControl.Name = "tabControl";
 
-            // propertiesTabPage
             this.propertiesTabPage.Controls.Add(this.blockModelPropertiesControl);
-            this.propertiesTabPage.Name = "propertiesTabPage";
             this.propertiesTabPage.Text = "Properties";
 
-            // attributesTabPage
             this.attributesTabPage.Controls.Add(this.blockModelAttributesControl);
-            this.attributesTabPage.Name = "attributesTabPage";
             this.attributesTabPage.Text = "Attributes";
 
-            // reblockingTabPage
             this.reblockingTabPage.Controls.Add(this.reblockingAttributesControl);
             this.reblockingTabPage.Controls.Add(this.reblockingPropertiesControl);
-            this.reblockingTabPage.Name = "reblockingTabPage";
             this.reblockingTabPage.Text = "Reblocking";
 
-            // blockModelPropertiesControl
             this.blockModelPropertiesControl.Dock = DockStyle.Fill;
             this.blockModelPropertiesControl.Name = "blockModelPropertiesControl";
 
-            // blockModelAttributesControl
             this.blockModelAttributesControl.Dock = DockStyle.Fill;
             this.blockModelAttributesControl.Name = "blockModelAttributesControl";
 
-            // reblockingPropertiesControl
             this.reblockingPropertiesControl.Dock = DockStyle.Left;
             this.reblockingPropertiesControl.Name = "reblockingPropertiesControl";
 
-            // reblockingAttributesControl
             this.reblockingAttributesControl.Dock = DockStyle.Fill;
             this.reblockingAttributesControl.Name = "reblockingAttributesControl";
 
-            // MainForm
             this.AutoScaleMode = AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(1500, 690);
             this.Controls.Add(this.tabControl);
