@@ -83,7 +83,7 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Tests
                         Attribute("rock", BmReportAttributeCalculation.CALCULATION_PROPORTION_HIGHEST_FREQUENCY)
                     };
 
-                service.Reblock(BmSaveModelType.BM_SAVE_SURPAC_MODEL, new Point3D(20, 20, 20), new Point3D(0, 0, 0), new Point3D(40, 40, 20), attributes, new List<string> { "rock" });
+                Reblock(service, attributes, new List<string> { "rock" });
 
                 Assert.Equal(string.Empty, service.ErrorMessage);
                 var model = service.CurrentModel.Data;
@@ -111,7 +111,7 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Tests
                 au.AttributeWeightColumn = "density";
                 au.AttributeWeightReplacementValue = 0.5;
 
-                service.Reblock(BmSaveModelType.BM_SAVE_SURPAC_MODEL, new Point3D(20, 20, 20), new Point3D(0, 0, 0), new Point3D(40, 40, 20), new[] { au }, null);
+                Reblock(service, new[] { au }, null);
 
                 // Block (0,0): au 0, 1, 4, 5 weigh 1; 16 weighs 0.5; 17, 20, 21 weigh 2: 134 / 10.5.
                 Assert.Equal(134 / 10.5, (double)service.AttributesValuesList()["au"][0], 12);
@@ -168,6 +168,11 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Tests
             }
 
             Assert.Equal(BmReportAttributeCalculation.CALCULATION_PROPORTION_HIGHEST_FREQUENCY, BlockModelService.CalculationEnumValueFromString("Highest Frequency"));
+        }
+
+        private static void Reblock(BlockModelService service, IList<ReblockingAttributeStorage> attributes, IList<string> classificationAttributes)
+        {
+            service.Reblock(BmSaveModelType.BM_SAVE_SURPAC_MODEL, new Point3D(20, 20, 20), new Point3D(0, 0, 0), new Point3D(40, 40, 20), attributes, classificationAttributes);
         }
 
         private static ReblockingAttributeStorage Attribute(string name, BmReportAttributeCalculation method, double replacement = 0)

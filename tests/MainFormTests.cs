@@ -19,14 +19,14 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Tests
                 form.OpenModel(TestModel.Write(_folder));
 
                 Assert.Empty(form.Messages);
-                Assert.Equal("Sample", form.Find<TextBox>("txtBoxName").Text);
-                Assert.Equal("32", form.Find<TextBox>("txtBoxtotalBlockCount").Text);
-                Assert.Equal("40.00", form.Find<TextBox>("txtBoxUpperX").Text);
-                Assert.Equal("4", form.Find<TextBox>("txtBoxBlockCountX").Text);
-                Assert.Equal(new[] { "au", "density", "rock" }, form.Find<DataGridView>("attributesGrid").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
-                Assert.Equal("10.00", form.Find<TextBox>("txtBoxSourceBlockSizeX").Text);
-                Assert.Equal("40", form.Find<TextBox>("txtBoxTargetUpperX").Text);
-                Assert.Equal(new[] { "double", "double", "integer" }, form.ReblockingGrid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[2].Value));
+                Assert.Equal("Sample", form.Text("txtBoxName"));
+                Assert.Equal("32", form.Text("txtBoxtotalBlockCount"));
+                Assert.Equal("40.00", form.Text("txtBoxUpperX"));
+                Assert.Equal("4", form.Text("txtBoxBlockCountX"));
+                Assert.Equal(new[] { "au", "density", "rock" }, form.Column("attributesGrid", 0));
+                Assert.Equal("10.00", form.Text("txtBoxSourceBlockSizeX"));
+                Assert.Equal("40", form.Text("txtBoxTargetUpperX"));
+                Assert.Equal(new[] { "double", "double", "integer" }, form.Column("attributesDataGrid", 2));
                 Assert.Equal(new[] { 4, 4, 6 }, form.ReblockingGrid.Rows.Cast<DataGridViewRow>().Select(r => ((DataGridViewComboBoxCell)r.Cells[5]).Items.Count));
             }
         }
@@ -40,7 +40,7 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Tests
                 form.OpenModel(missing);
 
                 Assert.Equal(new[] { "Cannot find file: " + missing }, form.Messages);
-                Assert.Equal(string.Empty, form.Find<TextBox>("txtBoxName").Text);
+                Assert.Equal(string.Empty, form.Text("txtBoxName"));
             }
         }
 
@@ -72,16 +72,16 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Tests
             using (var form = new TestMainForm())
             {
                 form.OpenModel(TestModel.Write(_folder));
-                SetBlockSize(form, "20");
+                form.SetTargetBlockSize("20");
                 form.Include("au", "Average");
 
                 form.Reblock();
 
                 Assert.Empty(form.Messages);
-                Assert.Equal(Resources.Label_ReblockedModel, form.Find<TextBox>("txtBoxName").Text);
-                Assert.Equal("4", form.Find<TextBox>("txtBoxtotalBlockCount").Text);
-                Assert.Equal("20.00", form.Find<TextBox>("txtBoxBlockSizeX").Text);
-                Assert.Equal(new[] { "au" }, form.Find<DataGridView>("attributesGrid").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
+                Assert.Equal(Resources.Label_ReblockedModel, form.Text("txtBoxName"));
+                Assert.Equal("4", form.Text("txtBoxtotalBlockCount"));
+                Assert.Equal("20.00", form.Text("txtBoxBlockSizeX"));
+                Assert.Equal(new[] { "au" }, form.Column("attributesGrid", 0));
             }
         }
 
@@ -98,7 +98,7 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Tests
 
                 form.Reblock();
 
-                Assert.Equal("Sample", form.Find<TextBox>("txtBoxName").Text);
+                Assert.Equal("Sample", form.Text("txtBoxName"));
                 Assert.StartsWith("Correct the reblocking fields", Assert.Single(form.Messages));
                 var errorProvider = (ErrorProvider)typeof(Controls.ReblockingPropertiesControl)
                     .GetField("errorProviderReblockingProperties", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
@@ -131,7 +131,7 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Tests
             using (var form = new TestMainForm())
             {
                 form.OpenModel(TestModel.Write(_folder));
-                SetBlockSize(form, "20");
+                form.SetTargetBlockSize("20");
                 form.Find<ComboBox>("comboBoxTargetType").SelectedItem = "Datamine";
                 form.Include("au", "Average Replace Missing", "density");
                 form.SetCell(0, 4, "1.5");
@@ -141,23 +141,22 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Tests
                 form.SaveReblockingParameters(parameters);
 
                 form.OpenModel(TestModel.Write(_folder));
-                Assert.Equal("10.00", form.Find<TextBox>("txtBoxTargetBlockSizeX").Text);
+                Assert.Equal("10.00", form.Text("txtBoxTargetBlockSizeX"));
                 form.LoadReblockingParameters(parameters);
 
                 Assert.Empty(form.Messages);
                 Assert.Equal("Datamine", form.Find<ComboBox>("comboBoxTargetType").Text);
-                Assert.Equal("20.00", form.Find<TextBox>("txtBoxTargetBlockSizeX").Text);
-                Assert.Equal("2", form.Find<TextBox>("txtBoxTargetBlockCountX").Text);
-                var rows = form.ReblockingGrid.Rows.Cast<DataGridViewRow>().ToList();
-                Assert.Equal(new object[] { CheckState.Checked, CheckState.Checked, CheckState.Checked }, rows.Select(r => r.Cells[0].Value));
-                Assert.Equal(new object[] { "Average Replace Missing", "Average", "Fractional Category" }, rows.Select(r => r.Cells[5].Value));
-                Assert.Equal(new object[] { "1.5", "2.5" }, rows.Take(2).Select(r => r.Cells[4].Value));
-                Assert.Equal("density", rows[0].Cells[6].Value);
+                Assert.Equal("20.00", form.Text("txtBoxTargetBlockSizeX"));
+                Assert.Equal("2", form.Text("txtBoxTargetBlockCountX"));
+                Assert.Equal(new object[] { CheckState.Checked, CheckState.Checked, CheckState.Checked }, form.Column("attributesDataGrid", 0));
+                Assert.Equal(new object[] { "Average Replace Missing", "Average", "Fractional Category" }, form.Column("attributesDataGrid", 5));
+                Assert.Equal(new object[] { "1.5", "2.5" }, form.Column("attributesDataGrid", 4).Take(2));
+                Assert.Equal("density", form.Column("attributesDataGrid", 6).First());
 
                 form.Reblock();
 
                 Assert.Empty(form.Messages);
-                Assert.Equal(new[] { "au", "density", "rock_1", "rock_2" }, form.Find<DataGridView>("attributesGrid").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
+                Assert.Equal(new[] { "au", "density", "rock_1", "rock_2" }, form.Column("attributesGrid", 0));
             }
         }
 
@@ -171,21 +170,13 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Tests
             using (var form = new TestMainForm("project=" + project, "input=Pit"))
             {
                 Assert.Empty(form.Messages);
-                Assert.Equal("Sample", form.Find<TextBox>("txtBoxName").Text);
+                Assert.Equal("Sample", form.Text("txtBoxName"));
             }
 
             using (var form = new TestMainForm("project=" + project, "input=Stockpile"))
             {
                 Assert.Contains("no workspace Stockpile", Assert.Single(form.Messages));
-                Assert.Equal(string.Empty, form.Find<TextBox>("txtBoxName").Text);
-            }
-        }
-
-        private static void SetBlockSize(TestMainForm form, string size)
-        {
-            foreach (var axis in "XYZ")
-            {
-                form.Find<TextBox>("txtBoxTargetBlockSize" + axis).Text = size;
+                Assert.Equal(string.Empty, form.Text("txtBoxName"));
             }
         }
     }

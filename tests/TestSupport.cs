@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Text;
 using System.Windows.Forms;
 using Xunit;
 
@@ -23,6 +21,11 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Tests
         {
         }
 
+        public DataGridView ReblockingGrid
+        {
+            get { return Find<DataGridView>("attributesDataGrid"); }
+        }
+
         protected override void ShowMessage(string text)
         {
             Messages.Add(text);
@@ -33,9 +36,22 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Tests
             return (T)Controls.Find(name, true).Single();
         }
 
-        public DataGridView ReblockingGrid
+        public string Text(string textBox)
         {
-            get { return Find<DataGridView>("attributesDataGrid"); }
+            return Find<TextBox>(textBox).Text;
+        }
+
+        public IEnumerable<object> Column(string grid, int column)
+        {
+            return Find<DataGridView>(grid).Rows.Cast<DataGridViewRow>().Select(r => r.Cells[column].Value);
+        }
+
+        public void SetTargetBlockSize(string size)
+        {
+            foreach (var axis in "XYZ")
+            {
+                Find<TextBox>("txtBoxTargetBlockSize" + axis).Text = size;
+            }
         }
 
         /// <summary>
@@ -44,8 +60,7 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Tests
         public void Include(string attribute, string method, string weightBy = null)
         {
             var row = ReblockingGrid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[1].Value == attribute).Index;
-            // A click on the include box stores a bool under Mono.
-            SetCell(row, 0, true);
+            SetCell(row, 0, true); // a click on the include box stores a bool under Mono
             SetCell(row, 5, method);
             if (weightBy != null)
             {
@@ -85,37 +100,21 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Tests
         /// </summary>
         public static string Write(string folder, string fileName = "sample.mdl", string densityName = "density")
         {
-            var text = new StringBuilder();
-            text.AppendLine("name,Sample");
-            text.AppendLine("description,Hand-written sample");
-            text.AppendLine("origin,0,0,0");
-            text.AppendLine("extents,40,40,20");
-            text.AppendLine("blocksize,10,10,10");
-            text.AppendLine("attribute,au,double,0,Gold grade");
-            text.AppendLine("attribute," + densityName + ",double,2.5,Dry density");
-            text.AppendLine("attribute,rock,integer,0,Rock code");
-            for (var k = 0; k < 2; k++)
+            var lines = new List<string> { "name,Sample", "description,Hand-written sample", "origin,0,0,0", "extents,40,40,20", "blocksize,10,10,10", "attribute,au,double,0,Gold grade", "attribute," + densityName + ",double,2.5,Dry density", "attribute,rock,integer,0,Rock code" };
+            for (var n = 0; n < 32; n++)
             {
-                for (var j = 0; j < 4; j++)
-                {
-                    for (var i = 0; i < 4; i++)
-                    {
-                        var density = i == 0 && j == 0 && k == 1 ? string.Empty : (k + 1).ToString(CultureInfo.InvariantCulture);
-                        text.AppendLine(string.Format(CultureInfo.InvariantCulture, "block,{0},{1},{2},{3},{4},{5}", (10 * i) + 5, (10 * j) + 5, (10 * k) + 5, i + (4 * j) + (16 * k), density, i == 0 && j == 0 ? 1 : 2));
-                    }
-                }
+                int i = n % 4, j = n / 4 % 4, k = n / 16;
+                lines.Add(string.Join(",", "block", (10 * i) + 5, (10 * j) + 5, (10 * k) + 5, n, n == 16 ? string.Empty : (k + 1).ToString(), i + j == 0 ? 1 : 2));
             }
 
             var path = Path.Combine(folder, fileName);
-            File.WriteAllText(path, text.ToString());
+            File.WriteAllLines(path, lines);
             return path;
         }
 
         public static string NewFolder()
         {
-            var folder = Path.Combine(Path.GetTempPath(), "bmc-tests", Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            return folder;
+            return Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "bmc-tests", Guid.NewGuid().ToString("N"))).FullName;
         }
     }
 }
