@@ -85,6 +85,25 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Tests
             }
         }
 
+        [Fact]
+        public void SelectAllAndDeselectAllReachTheCurrentRowToo()
+        {
+            using (var form = new TestMainForm())
+            {
+                form.OpenModel(TestModel.Write(_folder));
+                form.Show();
+                form.Find<TabControl>("tabControl").SelectedIndex = 2;
+                form.ReblockingGrid.CurrentCell = form.ReblockingGrid.Rows[0].Cells[0];
+                var attributes = form.Find<Controls.ReblockingAttributesControl>("reblockingAttributesControl");
+
+                form.Find<Button>("selectAllDataGridItemsButton").PerformClick();
+                Assert.Equal(new[] { "au", "density", "rock" }, attributes.PopulateReblockingAttributes().Select(a => a.Name));
+
+                form.Find<Button>("deselectAllDataGridItemsButton").PerformClick();
+                Assert.Empty(attributes.PopulateReblockingAttributes());
+            }
+        }
+
         [Theory]
         [InlineData("txtBoxTargetLowerX", "", "MsgValidationError_TextBoxEmpty")]
         [InlineData("txtBoxTargetLowerY", "-10", "MsgValidationError_ValueBetweenRange")]

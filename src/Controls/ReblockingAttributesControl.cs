@@ -429,6 +429,9 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
         /// <param name="status">The status of the attributes in the grid.</param>
         private void SetCheckStateForGridRows(bool status)
         {
+            // Leaves the current cell first: under Mono an include box that is the current cell
+            // keeps its old edited state over the value set here.
+            attributesDataGrid.CurrentCell = null;
             foreach (DataGridViewRow row in attributesDataGrid.Rows)
             {
                 // Each assignment raises CellValueChanged, which updates the read-only state and
