@@ -235,7 +235,13 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter
 
         private void SaveMenuItemClick(object sender, EventArgs e)
         {
-            if (HasModel())
+            // A dirty model, such as a reblocked one, has no file of its own yet: it goes through
+            // Save As, which then gives it the chosen file.
+            if (_service.CurrentModel.IsDirty)
+            {
+                SaveAsMenuItemClick(sender, e);
+            }
+            else if (HasModel())
             {
                 Run("Saving the block model...", () => _service.SaveModel(_service.CurrentModel.FileName));
             }

@@ -72,6 +72,11 @@ namespace Evveto.SharedComponents.Libraries.BlockModels
         {
             try
             {
+                if (model.GemsProjectFile != null && Path.GetFullPath(path) == model.GemsProjectFile)
+                {
+                    path = model.GemsWorkspaceFile;
+                }
+
                 ModelFile.Write(model, path);
                 return true;
             }
@@ -154,7 +159,7 @@ namespace Evveto.SharedComponents.Libraries.BlockModels
 
     /// <summary>
     /// A GEMS project: its file stands beside one model file per workspace, named
-    /// "workspace name.bm".
+    /// "workspace name.bm". A loaded model saved to the project's file is written to its workspace's.
     /// </summary>
     public class GEMSBlockModel
     {
@@ -180,6 +185,8 @@ namespace Evveto.SharedComponents.Libraries.BlockModels
             }
 
             Model = BlockModelling.Open(workspaceFile, attributes);
+            Model.GemsProjectFile = Path.GetFullPath(ProjectFileName);
+            Model.GemsWorkspaceFile = workspaceFile;
         }
     }
 }

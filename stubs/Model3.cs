@@ -166,6 +166,11 @@ namespace SharedBlockModelWrapper
         internal double[] Rotation { get; } = new double[3];
         internal double[] BlockSize { get; } = new double[3];
 
+        // Set on a model loaded from a GEMS project: the project's file, and the workspace's model
+        // file that a save to the project writes.
+        internal string GemsProjectFile { get; set; }
+        internal string GemsWorkspaceFile { get; set; }
+
         // A regular model has one level of blocks.
         public int UserLevel
         {

@@ -42,6 +42,29 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Tests
         }
 
         [Fact]
+        public void SaveOfAModelFromAGemsProjectRewritesItsWorkspaceAndLeavesTheProject()
+        {
+            var project = Path.Combine(_folder, "mine.gpr");
+            File.WriteAllText(project, "GEMS project");
+            var workspace = TestModel.Write(_folder, "Pit.bm");
+            File.AppendAllText(workspace, "# hand-written\n");
+
+            using (var service = new BlockModelService())
+            {
+                service.OpenModel(new GEMSBlockModel(project), "Pit", null);
+                var values = service.AttributesValuesList();
+
+                service.SaveModel(service.CurrentModel.FileName);
+
+                Assert.Equal(string.Empty, service.ErrorMessage);
+                Assert.Equal("GEMS project", File.ReadAllText(project));
+                Assert.DoesNotContain("# hand-written", File.ReadAllText(workspace));
+                service.OpenModel(new GEMSBlockModel(project), "Pit", null);
+                Assert.Equal(values, service.AttributesValuesList());
+            }
+        }
+
+        [Fact]
         public void DatamineRefusesAttributeNamesOverEightCharacters()
         {
             using (var service = new BlockModelService())
