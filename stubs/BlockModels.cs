@@ -177,7 +177,8 @@ namespace Evveto.SharedComponents.Libraries.BlockModels
         /// </summary>
         public void LoadBlockModel(string workspaceName, object progress, IList<string> attributes)
         {
-            var workspaceFile = Path.Combine(Path.GetDirectoryName(Path.GetFullPath(ProjectFileName)), workspaceName + ".bm");
+            var projectFile = Path.GetFullPath(ProjectFileName);
+            var workspaceFile = Path.Combine(Path.GetDirectoryName(projectFile), workspaceName + ".bm");
             if (!File.Exists(ProjectFileName) || !File.Exists(workspaceFile))
             {
                 BlockModelling.ReportError("Project " + ProjectFileName + " has no workspace " + workspaceName + ".");
@@ -185,7 +186,7 @@ namespace Evveto.SharedComponents.Libraries.BlockModels
             }
 
             Model = BlockModelling.Open(workspaceFile, attributes);
-            Model.GemsProjectFile = Path.GetFullPath(ProjectFileName);
+            Model.GemsProjectFile = projectFile;
             Model.GemsWorkspaceFile = workspaceFile;
         }
     }
