@@ -80,6 +80,16 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Tests
         }
 
         [Fact]
+        public void CheckFileExtensionTypeMatchesOnlyTheTypesOwnExtension()
+        {
+            using (var service = new BlockModelService())
+            {
+                Assert.True(service.CheckFileExtensionType("pit.mdl", "Surpac"));
+                Assert.False(service.CheckFileExtensionType("pit", "Surpac"));
+            }
+        }
+
+        [Fact]
         public void OpenModelOfAMalformedFileFailsWithTheReason()
         {
             var file = Path.Combine(_folder, "bad.mdl");

@@ -32,14 +32,16 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Tests
         }
 
         [Fact]
-        public void OpeningAMissingFileAnswersWithItsMessage()
+        public void OpeningAMissingOrUntypedFileAnswersWithItsMessage()
         {
             using (var form = new TestMainForm())
             {
                 var missing = Path.Combine(_folder, "missing.mdl");
                 form.OpenModel(missing);
+                var untyped = Path.Combine(_folder, "model");
+                form.OpenModel(untyped);
 
-                Assert.Equal(new[] { "Cannot find file: " + missing }, form.Messages);
+                Assert.Equal(new[] { "Cannot find file: " + missing, "Unknown block model type: " + untyped }, form.Messages);
                 Assert.Equal(string.Empty, form.Text("txtBoxName"));
             }
         }

@@ -331,14 +331,14 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Services
         /// <returns>A boolean stating if the file extension is known.</returns>
         public bool IsFileExtensionKnown(string fileName)
         {
-            // A name with no extension gives an empty string, and Substring(1) would then throw. A
-            // null name gives null and is reported as known.
+            // A name with no extension gives an empty string, which is not known. A null name
+            // gives null and is reported as known.
             var extension = Path.GetExtension(fileName);
             if (extension != null)
             {
                 // Drops the leading dot, e.g. ".mdl" becomes "mdl". The comparison is
                 // case-sensitive, so ".MDL" is not known.
-                var extensionOnly = extension.Substring(1);
+                var extensionOnly = extension.TrimStart('.');
                 if (!FileExtensions.ContainsValue(extensionOnly))
                 {
                     return false;
@@ -361,9 +361,9 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Services
             if (this.FileExtensions.ContainsKey(dictionaryKey))
             {
                 var extension = Path.GetExtension(fileName);
-                // This has the same empty-extension limit as IsFileExtensionKnown, and the
-                // comparison is case-sensitive.
-                var extensionOnly = extension != null ? extension.Substring(1) : null;
+                // As in IsFileExtensionKnown, no extension matches no type, and the comparison is
+                // case-sensitive.
+                var extensionOnly = extension != null ? extension.TrimStart('.') : null;
                 if (extensionOnly != null && extensionOnly.Equals(this.FileExtensions[dictionaryKey]))
                 {
                     isDesiredType = true;
@@ -589,6 +589,13 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Services
                 var model = BlockModelling.OpenModel(fileName);
                 if (!this._appUtilsCallback.IsErrors)
                 {
+                    // The previous model is closed once the new one has opened, as for a GEMS
+                    // workspace.
+                    if (this.CurrentModel.Data != null && !this.CurrentModel.Data.IsNULL())
+                    {
+                        BlockModelling.CloseModel(this.CurrentModel.Data);
+                    }
+
                     this.CurrentModel.Data = model;
                     this.CurrentModel.FileName = fileName;
                     this.CurrentModel.IsDirty = false;
