@@ -88,6 +88,40 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Tests
         }
 
         [Fact]
+        public void ReblockKeepsTheWholeGridOfAModelWithAFractionalOrigin()
+        {
+            var file = Path.Combine(_folder, "offset.mdl");
+            File.WriteAllLines(file, new[] { "origin,1000.1,0,0", "extents,40,10,10", "blocksize,10,10,10", "attribute,au,double,0,Gold", "block,1035.1,5,5,1" });
+            using (var form = new TestMainForm())
+            {
+                form.OpenModel(file);
+                form.Include("au", "Average");
+
+                form.Reblock();
+
+                Assert.Empty(form.Messages);
+                Assert.Equal("1", form.Text("txtBoxtotalBlockCount"));
+            }
+        }
+
+        [Fact]
+        public void ChoosingSurpacAgainShowsItsUserBlockSize()
+        {
+            using (var form = new TestMainForm())
+            {
+                form.OpenModel(TestModel.Write(_folder));
+                form.Show();
+                form.Find<TabControl>("tabControl").SelectedIndex = 2;
+                var targetType = form.Find<ComboBox>("comboBoxTargetType");
+                targetType.SelectedItem = "CSV";
+                targetType.SelectedItem = "Surpac";
+
+                Assert.True(form.Find<GroupBox>("surpacGroupBox").Visible);
+                Assert.Equal("10.00", form.Text("userBlockSizeXText"));
+            }
+        }
+
+        [Fact]
         public void SelectAllAndDeselectAllReachTheCurrentRowToo()
         {
             using (var form = new TestMainForm())
@@ -108,6 +142,8 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Tests
 
         [Theory]
         [InlineData("txtBoxTargetLowerX", "", "MsgValidationError_TextBoxEmpty")]
+        [InlineData("txtBoxTargetLowerX", "-", "MsgValidationError_TextBoxEmpty")]
+        [InlineData("txtBoxTargetBlockSizeY", ".", "MsgValidationError_TextBoxEmpty")]
         [InlineData("txtBoxTargetLowerY", "-10", "MsgValidationError_ValueBetweenRange")]
         [InlineData("txtBoxTargetBlockSizeZ", "0", "MsgValidationError_ValueGreaterThanZero")]
         public void ReblockIsRefusedWhileATargetFieldIsWrong(string field, string text, string message)

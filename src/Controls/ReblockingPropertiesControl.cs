@@ -16,6 +16,12 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
         #region Fields
 
         /// <summary>
+        /// How far a block count may lie from a whole number and still count as that number, so
+        /// that binary rounding of fractional extents, as in 1040.1 - 1000.1, leaves no part block.
+        /// </summary>
+        private const double BlockCountTolerance = 1e-7;
+
+        /// <summary>
         /// This handles the BlockModel
         /// </summary>
         private ModelData _blockModel;
@@ -596,8 +602,9 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
             {
                 // According to Reblocking Target Type selection,Populate the Textboxes and visibility of Panel
                 case "SURPAC":
-                    // SURPAC enables the group but does not call Show. The constructor hides it.
+                    // The constructor hides the group, so it is shown again here.
                     this.surpacGroupBox.Enabled = true;
+                    this.surpacGroupBox.Show();
                     break;
                 case "CSV":
                     this.surpacGroupBox.Enabled = false;
@@ -661,9 +668,21 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
         /// <param name="txtBoxName">Name of the TXT box.</param>
         private void CheckForEmptyTextBoxError(Control txtBoxName)
         {
-            // An empty message clears any earlier error on the box.
-            string errorMessage = string.IsNullOrEmpty(txtBoxName.Text) ? Properties.Resources.MsgValidationError_TextBoxEmpty : string.Empty;
+            // An empty message clears any earlier error on the box. Text that is no number, such
+            // as a lone "-" or ".", is no value either.
+            string errorMessage = !IsNumber(txtBoxName) ? Properties.Resources.MsgValidationError_TextBoxEmpty : string.Empty;
             this.errorProviderReblockingProperties.SetError(txtBoxName, errorMessage);
+        }
+
+        /// <summary>
+        /// Determines whether a text box holds a number, as the target properties parse it.
+        /// </summary>
+        /// <param name="txtBox">The text box to check.</param>
+        /// <returns><c>true</c> if the text parses as a number in the current culture.</returns>
+        private static bool IsNumber(Control txtBox)
+        {
+            double value;
+            return double.TryParse(txtBox.Text, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out value);
         }
 
         /// <summary>
@@ -684,11 +703,12 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
         /// </returns> 
         private static bool ValidateBlockSizeDivisibility(double upperValue, double lowerValue, double blockSize)
         {
-            // The remainder is compared with zero exactly. For example, 200 - 0 with size 10
-            // passes and 205 with size 10 fails. With fractional sizes binary rounding can leave a
-            // remainder, as 0.3 % 0.1 is not 0.
+            // The block count must be whole within BlockCountTolerance. For example, 200 - 0 with
+            // size 10 passes and 205 with size 10 fails; 0.3 with size 0.1 passes, though binary
+            // rounding leaves 0.3 % 0.1 not 0.
             double diffrenceInValues = upperValue - lowerValue;
-            return diffrenceInValues % blockSize == 0;
+            double blockCount = diffrenceInValues / blockSize;
+            return System.Math.Abs(blockCount - System.Math.Round(blockCount)) < BlockCountTolerance;
         }
 
         /// <summary>
@@ -965,10 +985,13 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
         /// </summary>
         private void ValidateAndSetLowerAndUpperXValues()
         {
-            if (!string.IsNullOrEmpty(this.txtBoxTargetLowerX.Text)
+            if (IsNumber(this.txtBoxTargetLowerX)
                         &&
-                !string.IsNullOrEmpty(this.txtBoxTargetUpperX.Text))
+                IsNumber(this.txtBoxTargetUpperX))
             {
+                // A block size that is no number is not valid, even before its own box is left.
+                this.BlockSizeValidationValues[0] &= IsNumber(this.txtBoxTargetBlockSizeX);
+
                 // Copied first so that only this axis's count is changed before it is written
                 // back.
                 var blockCount = this.BlockCount;
@@ -1022,10 +1045,11 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
         /// </summary>
         private void ValidateAndSetLowerAndUpperYValues()
         {
-            if (!string.IsNullOrEmpty(this.txtBoxTargetLowerY.Text)
+            if (IsNumber(this.txtBoxTargetLowerY)
                      &&
-                !string.IsNullOrEmpty(this.txtBoxTargetUpperY.Text))
+                IsNumber(this.txtBoxTargetUpperY))
             {   
+                this.BlockSizeValidationValues[1] &= IsNumber(this.txtBoxTargetBlockSizeY);
                 var blockCount = this.BlockCount;
                 bool lowerYBoundaryRelation = this.LowerY < this.BlockModelLower().Y || this.LowerY > this.BlockModelUpper().Y || this.LowerY > this.UpperY;
                 bool upperYBoundaryRelation = this.UpperY > this.BlockModelUpper().Y || this.UpperY < this.BlockModelLower().Y;
@@ -1066,10 +1090,11 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
         /// </summary>
         private void ValidateAndSetLowerAndUpperZValues()
         {
-            if (!string.IsNullOrEmpty(this.txtBoxTargetLowerZ.Text)
+            if (IsNumber(this.txtBoxTargetLowerZ)
                      &&  
-                !string.IsNullOrEmpty(this.txtBoxTargetUpperZ.Text))
+                IsNumber(this.txtBoxTargetUpperZ))
             {
+                this.BlockSizeValidationValues[2] &= IsNumber(this.txtBoxTargetBlockSizeZ);
                 var blockCount = this.BlockCount;
 
                 bool lowerZBoundaryRelation = this.LowerZ < this.BlockModelLower().Z || this.LowerZ > this.BlockModelUpper().Z || this.LowerZ > this.UpperZ;
@@ -1121,25 +1146,25 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
             switch (requestType)
             {
                 case MultipleTextBoxValidationRequestType.X: 
-                    correctValues = !(string.IsNullOrEmpty(this.txtBoxTargetLowerX.Text)
-                                      || 
-                                      string.IsNullOrEmpty(this.txtBoxTargetUpperX.Text)
-                                      || 
-                                      string.IsNullOrEmpty(this.txtBoxTargetBlockSizeX.Text));
+                    correctValues = IsNumber(this.txtBoxTargetLowerX)
+                                      && 
+                                      IsNumber(this.txtBoxTargetUpperX)
+                                      && 
+                                      IsNumber(this.txtBoxTargetBlockSizeX);
                        break;
                 case MultipleTextBoxValidationRequestType.Y:
-                       correctValues = !(string.IsNullOrEmpty(this.txtBoxTargetLowerY.Text)
-                                          ||
-                                          string.IsNullOrEmpty(this.txtBoxTargetUpperY.Text)
-                                          ||
-                                          string.IsNullOrEmpty(this.txtBoxTargetBlockSizeY.Text));
+                       correctValues = IsNumber(this.txtBoxTargetLowerY)
+                                          &&
+                                          IsNumber(this.txtBoxTargetUpperY)
+                                          &&
+                                          IsNumber(this.txtBoxTargetBlockSizeY);
                        break;
                 case MultipleTextBoxValidationRequestType.Z:
-                       correctValues = !(string.IsNullOrEmpty(this.txtBoxTargetLowerZ.Text)
-                                          ||
-                                          string.IsNullOrEmpty(this.txtBoxTargetUpperZ.Text)
-                                          ||
-                                          string.IsNullOrEmpty(this.txtBoxTargetBlockSizeZ.Text));
+                       correctValues = IsNumber(this.txtBoxTargetLowerZ)
+                                          &&
+                                          IsNumber(this.txtBoxTargetUpperZ)
+                                          &&
+                                          IsNumber(this.txtBoxTargetBlockSizeZ);
                     break;
                 default:
                     break; 
@@ -1164,16 +1189,16 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
             switch (requestType)
             {
                 case MultipleTextBoxValidationRequestType.X:
-                    // Runs only when lower, upper and block size all hold text, so the parsing
+                    // Runs only when lower, upper and block size all hold numbers, so the parsing
                     // getters do not throw here.
                     if (IsCorrectValuesInTextBoxes(MultipleTextBoxValidationRequestType.X))
                     {
-                        // The count is floored and kept at least 1. Upper is then moved onto the
-                        // grid. For example, lower 0, upper 105, size 10 gives a count of 10 and
-                        // an upper of 100. Lower 0, upper 5, size 10 gives a count of 1 and an
-                        // upper of 10, which can pass the source upper, and the range check that
-                        // follows then flags it.
-                        blockCount.X = System.Math.Max(1, System.Math.Floor((this.UpperX - this.LowerX) / this.BlockSizeX));
+                        // The count is floored, within BlockCountTolerance, and kept at least 1.
+                        // Upper is then moved onto the grid. For example, lower 0, upper 105, size
+                        // 10 gives a count of 10 and an upper of 100. Lower 0, upper 5, size 10
+                        // gives a count of 1 and an upper of 10, which can pass the source upper,
+                        // and the range check that follows then flags it.
+                        blockCount.X = System.Math.Max(1, System.Math.Floor(((this.UpperX - this.LowerX) / this.BlockSizeX) + BlockCountTolerance));
                         blockCountX = (this.BlockSizeX * blockCount.X) + this.LowerX;
                         this.UpperX = blockCountX;
                         this.BlockCount = blockCount;
@@ -1186,7 +1211,7 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
                 case MultipleTextBoxValidationRequestType.Y:
                     if (IsCorrectValuesInTextBoxes(MultipleTextBoxValidationRequestType.Y))
                     {
-                        blockCount.Y = System.Math.Max(System.Math.Floor((this.UpperY - this.LowerY) / this.BlockSizeY), 1);
+                        blockCount.Y = System.Math.Max(System.Math.Floor(((this.UpperY - this.LowerY) / this.BlockSizeY) + BlockCountTolerance), 1);
                         blockCountY = (this.BlockSizeY * blockCount.Y) + this.LowerY;
                         this.UpperY = blockCountY;
                         this.BlockCount = blockCount;
@@ -1197,7 +1222,7 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
                 case MultipleTextBoxValidationRequestType.Z:
                     if (IsCorrectValuesInTextBoxes(MultipleTextBoxValidationRequestType.Z))
                     {
-                        blockCount.Z = System.Math.Max(System.Math.Floor((this.UpperZ - this.LowerZ) / this.BlockSizeZ), 1);
+                        blockCount.Z = System.Math.Max(System.Math.Floor(((this.UpperZ - this.LowerZ) / this.BlockSizeZ) + BlockCountTolerance), 1);
                         blockCountZ = (this.BlockSizeZ * blockCount.Z) + this.LowerZ;
                         this.UpperZ = blockCountZ;
                         this.BlockCount = blockCount;
@@ -1249,7 +1274,7 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
         {
             string errorMessage = string.Empty;
 
-             if (string.IsNullOrEmpty(this.txtBoxTargetBlockSizeX.Text))
+             if (!IsNumber(this.txtBoxTargetBlockSizeX))
              {
                  errorMessage = Properties.Resources.MsgValidationError_TextBoxEmpty;
                  this.BlockSizeValidationValues[0] = false;
@@ -1286,7 +1311,7 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
         {
             string errorMessage = string.Empty;
 
-             if (string.IsNullOrEmpty(this.txtBoxTargetBlockSizeY.Text))
+             if (!IsNumber(this.txtBoxTargetBlockSizeY))
              {
                  errorMessage = Properties.Resources.MsgValidationError_TextBoxEmpty;
                  this.BlockSizeValidationValues[1] = false;
@@ -1319,7 +1344,7 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
         {
             string errorMessage = string.Empty;
 
-            if (string.IsNullOrEmpty(this.txtBoxTargetBlockSizeZ.Text))
+            if (!IsNumber(this.txtBoxTargetBlockSizeZ))
             {
                 errorMessage = Properties.Resources.MsgValidationError_TextBoxEmpty;
                 this.BlockSizeValidationValues[2] = false;
