@@ -1605,9 +1605,9 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
 
             // tableLayoutPanel1
             resources.ApplyResources(this.tableLayoutPanel1, "tableLayoutPanel1");
-            this.tableLayoutPanel1.Controls.Add(this.userBlockSizeLabel, 1, 1);
-            this.tableLayoutPanel1.Controls.Add(this.userBlockSizeXText, 1, 1);
-            this.tableLayoutPanel1.Controls.Add(this.userBlockSizeYText, 1, 1);
+            this.tableLayoutPanel1.Controls.Add(this.userBlockSizeLabel, 0, 1);
+            this.tableLayoutPanel1.Controls.Add(this.userBlockSizeXText, 2, 1);
+            this.tableLayoutPanel1.Controls.Add(this.userBlockSizeYText, 3, 1);
             this.tableLayoutPanel1.Controls.Add(this.userBlockSizeZText, 4, 1);
             this.tableLayoutPanel1.Controls.Add(this.xLabel, 2, 0);
             this.tableLayoutPanel1.Controls.Add(this.yLabel, 3, 0);
