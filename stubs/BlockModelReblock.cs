@@ -97,9 +97,9 @@ namespace SharedBlockModelWrapper
         }
 
         /// <summary>
-        /// Each attribute as the grid shows it: name, method text, weight-by, replacement value and
-        /// type. Weight attributes come first, so that a weight has its replacement value before an
-        /// attribute is weighted by it.
+        /// Each attribute as the grid shows it: name, method text, weight-by, replacement value (in
+        /// the current culture, as typed there) and type. Weight attributes come first, so that a
+        /// weight has its replacement value before an attribute is weighted by it.
         /// </summary>
         public IList<Tuple<string, string, string, string, string>> GetAttributes()
         {
@@ -107,7 +107,7 @@ namespace SharedBlockModelWrapper
                 a.Name,
                 CultureInfo.InvariantCulture.TextInfo.ToTitleCase(a.Method.ToString().Substring("CALCULATION_".Length).Replace('_', ' ').ToLowerInvariant()),
                 a.WeightBy,
-                Text(a.ReplacementValue),
+                a.ReplacementValue.ToString(CultureInfo.CurrentCulture),
                 a.Type)).ToList();
         }
 

@@ -1,5 +1,7 @@
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Evveto.SharedComponents.Applications.BlockModelConverter.Properties;
 using Evveto.SharedComponents.Applications.BlockModelConverter.Services;
@@ -173,12 +175,53 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Tests
             {
                 form.OpenModel(TestModel.Write(_folder));
                 form.Include("au", "Weighted Average", "density");
-
                 form.Reblock();
 
-                Assert.Equal(
-                    "Attribute density, row 1 - " + Resources.MsgValidationError_ReplacementValueGreaterThanZero + System.Environment.NewLine,
-                    Assert.Single(form.Messages));
+                // Text that is no number, typed on the weight's row, and there when it is chosen again.
+                form.EditCell(1, 4, "abc");
+                form.Reblock();
+                form.SetCell(0, 6, Resources.ComboNoSelection);
+                form.SetCell(0, 6, "density");
+                form.Reblock();
+
+                // Ticking and unticking another row leaves the weight's error.
+                form.Include("rock", "Average");
+                form.SetCell(2, 0, false);
+                form.Reblock();
+
+                var refusal = "Attribute density, row 1 - " + Resources.MsgValidationError_ReplacementValueGreaterThanZero + System.Environment.NewLine;
+                Assert.Equal(new[] { refusal, refusal, refusal, refusal }, form.Messages);
+            }
+        }
+
+        [Fact]
+        public void AReplacementValueIsReadInTheUsersCultureAndLoadsBackInIt()
+        {
+            var model = TestModel.Write(_folder);
+            var parameters = Path.Combine(_folder, "parameters.xml");
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                using (var form = new TestMainForm())
+                {
+                    form.OpenModel(model);
+                    form.Include("density", "Average Replace Missing");
+                    form.SetCell(1, 4, "3,5");
+                    form.SaveReblockingParameters(parameters);
+                    form.OpenModel(model);
+                    form.LoadReblockingParameters(parameters);
+
+                    form.Reblock();
+
+                    Assert.Empty(form.Messages);
+                    // Block (0,0,1) lacks a density, so it takes the replacement value.
+                    Assert.Equal(3.5, form.Service.AttributesValuesList()["density"][16]);
+                }
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
             }
         }
 

@@ -2,7 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using Evveto.SharedComponents.Applications.BlockModelConverter.Services;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -19,6 +21,11 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Tests
         public TestMainForm(params string[] args)
             : base(new CommandLineArgs(args))
         {
+        }
+
+        public BlockModelService Service
+        {
+            get { return (BlockModelService)typeof(MainForm).GetField("_service", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(this); }
         }
 
         public DataGridView ReblockingGrid

@@ -323,9 +323,9 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
                 else
                 {
                     replacementValueAsDouble = 0.0;
-                    // Parsed with the invariant culture; text that fails to parse leaves the value
-                    // at 0.
-                    double.TryParse((string)replacementValue, NumberStyles.Any, CultureInfo.InvariantCulture, out replacementValueAsDouble);
+                    // Parsed with the current culture, as the user typed it and as the grid's
+                    // validation reads it; text that fails to parse leaves the value at 0.
+                    double.TryParse((string)replacementValue, NumberStyles.Any, CultureInfo.CurrentCulture, out replacementValueAsDouble);
                 }
 
                 // The lookup is by the weight-by text, so the no-selection entry or an empty value
@@ -345,8 +345,8 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
                     else
                     {
                         // Unlike the parse above, this throws when the text is not a number in the
-                        // invariant culture.
-                        weightColumnValue = double.Parse((string)weightColumnRawValue, CultureInfo.InvariantCulture);
+                        // current culture.
+                        weightColumnValue = double.Parse((string)weightColumnRawValue, CultureInfo.CurrentCulture);
                     }
                 }
 
@@ -718,8 +718,14 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
                 row.Cells[calculationMethodColumn.Index].ReadOnly = true;
                 row.Cells[weightByColumn.Index].ReadOnly = true;
 
-                // clear the validation error
-                ClearAllValidationErrorMessages();
+                // clear the validation errors this row no longer needs: its own, and that of the
+                // row it weights by; other rows keep theirs
+                row.Cells[replacementValueColumn.Index].ErrorText = string.Empty;
+                var weightRow = GetRowByName(row.Cells[weightByColumn.Index].Value as string);
+                if (weightRow != null)
+                {
+                    weightRow.Cells[replacementValueColumn.Index].ErrorText = string.Empty;
+                }
             }
             else
             {
@@ -753,6 +759,9 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
                         row.Cells[weightByColumn.Index].Style.BackColor = _unselectedColour;
                     }
                 }
+
+                // The method decides again whether the replacement value can be edited.
+                ToggleCalculationMethodColumn(row);
             }
 
             attributesDataGrid.InvalidateCell(row.Cells[weightByColumn.Index]);
@@ -843,9 +852,9 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
 
                     if (!string.IsNullOrEmpty(repValue))
                     {
-                        // Parsed with the invariant culture, for example "2.5" gives 2.5; other
-                        // text throws.
-                        replaceValue = double.Parse(repValue, CultureInfo.InvariantCulture);
+                        // Parsed with the current culture, as the validation below reads it; text
+                        // that is not a number leaves 0, which is refused below.
+                        double.TryParse(repValue, NumberStyles.Any, CultureInfo.CurrentCulture, out replaceValue);
                     }
 
                     // check to see if the value of the weighting is some acceptable
@@ -973,11 +982,12 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
                 var replaceValue = e.FormattedValue as string;
                 if (!string.IsNullOrEmpty(replaceValue))
                 {
-                    // Parsed with the current culture and any number style, unlike the invariant
-                    // parses used elsewhere; text that is not a number throws.
-                    var newValue = double.Parse(replaceValue, NumberStyles.Any, CultureInfo.CurrentCulture);
-                    // Example: "0" or "-1" sets the greater-than-zero error, and "1.5" clears it.
-                    targetRow.Cells[replacementValueColumn.Index].ErrorText = newValue <= 0.0 ? Resources.MsgValidationError_ReplacementValueGreaterThanZero : string.Empty;
+                    // Parsed with the current culture and any number style; text that is not a
+                    // number is refused as a value not above zero.
+                    double newValue;
+                    var isNumber = double.TryParse(replaceValue, NumberStyles.Any, CultureInfo.CurrentCulture, out newValue);
+                    // Example: "0", "-1" or "abc" sets the greater-than-zero error, and "1.5" clears it.
+                    targetRow.Cells[replacementValueColumn.Index].ErrorText = !isNumber || newValue <= 0.0 ? Resources.MsgValidationError_ReplacementValueGreaterThanZero : string.Empty;
                 }
             }
         }
