@@ -22,7 +22,7 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Tests
 
                 Assert.Empty(form.Messages);
                 Assert.Equal("Sample", form.Text("txtBoxName"));
-                Assert.Equal("32", form.Text("txtBoxtotalBlockCount"));
+                Assert.Equal("32", form.Text("txtBoxTotalBlockCount"));
                 Assert.Equal("40.00", form.Text("txtBoxUpperX"));
                 Assert.Equal("4", form.Text("txtBoxBlockCountX"));
                 Assert.Equal(new[] { "au", "density", "rock" }, form.Column("attributesGrid", 0));
@@ -83,7 +83,7 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Tests
 
                 Assert.Empty(form.Messages);
                 Assert.Equal(Resources.Label_ReblockedModel, form.Text("txtBoxName"));
-                Assert.Equal("4", form.Text("txtBoxtotalBlockCount"));
+                Assert.Equal("4", form.Text("txtBoxTotalBlockCount"));
                 Assert.Equal("20.00", form.Text("txtBoxBlockSizeX"));
                 Assert.Equal(new[] { "au" }, form.Column("attributesGrid", 0));
             }
@@ -102,7 +102,7 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Tests
                 form.Reblock();
 
                 Assert.Empty(form.Messages);
-                Assert.Equal("1", form.Text("txtBoxtotalBlockCount"));
+                Assert.Equal("1", form.Text("txtBoxTotalBlockCount"));
             }
         }
 

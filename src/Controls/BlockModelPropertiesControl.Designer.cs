@@ -33,7 +33,7 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
         private System.Windows.Forms.Label zLabel;
         private System.Windows.Forms.Label yLabel;
         private System.Windows.Forms.Label xLabel;
-        private System.Windows.Forms.TextBox txtBoxtotalBlockCount;
+        private System.Windows.Forms.TextBox txtBoxTotalBlockCount;
         private System.Windows.Forms.Label rotationLabel;
         private System.Windows.Forms.Label blockSizeLabel;
         private System.Windows.Forms.Label blockCountLabel;
@@ -74,8 +74,8 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
             txtBoxName = new System.Windows.Forms.TextBox();
             descriptionLabel = new System.Windows.Forms.Label();
             txtBoxDescription = new System.Windows.Forms.TextBox();
-            versionLabel = new System.Windows.Forms.Label();
-            txtBoxtotalBlockCount = new System.Windows.Forms.TextBox();
+            totalBlockCountLabel = new System.Windows.Forms.Label();
+            txtBoxTotalBlockCount = new System.Windows.Forms.TextBox();
             chkBoxRegular = new System.Windows.Forms.CheckBox();
             xLabel = new System.Windows.Forms.Label();
             yLabel = new System.Windows.Forms.Label();
@@ -105,9 +105,9 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
             txtBoxRotationX = new System.Windows.Forms.TextBox();
             txtBoxRotationY = new System.Windows.Forms.TextBox();
             txtBoxRotationZ = new System.Windows.Forms.TextBox();
-            label1 = new System.Windows.Forms.Label();
-            label2 = new System.Windows.Forms.Label();
-            _userBlockCount = new System.Windows.Forms.TextBox();
+            regularGridLabel = new System.Windows.Forms.Label();
+            userBlockCountLabel = new System.Windows.Forms.Label();
+            txtBoxUserBlockCount = new System.Windows.Forms.TextBox();
             tableLayoutPanel1.SuspendLayout();
             SuspendLayout();
             // 
@@ -118,8 +118,8 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
             tableLayoutPanel1.Controls.Add(txtBoxName, 1, 0);
             tableLayoutPanel1.Controls.Add(descriptionLabel, 0, 1);
             tableLayoutPanel1.Controls.Add(txtBoxDescription, 1, 1);
-            tableLayoutPanel1.Controls.Add(versionLabel, 0, 4);
-            tableLayoutPanel1.Controls.Add(txtBoxtotalBlockCount, 1, 4);
+            tableLayoutPanel1.Controls.Add(totalBlockCountLabel, 0, 4);
+            tableLayoutPanel1.Controls.Add(txtBoxTotalBlockCount, 1, 4);
             tableLayoutPanel1.Controls.Add(chkBoxRegular, 1, 6);
             tableLayoutPanel1.Controls.Add(xLabel, 3, 0);
             tableLayoutPanel1.Controls.Add(yLabel, 4, 0);
@@ -149,9 +149,9 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
             tableLayoutPanel1.Controls.Add(txtBoxRotationX, 3, 7);
             tableLayoutPanel1.Controls.Add(txtBoxRotationY, 4, 7);
             tableLayoutPanel1.Controls.Add(txtBoxRotationZ, 5, 7);
-            tableLayoutPanel1.Controls.Add(label1, 0, 6);
-            tableLayoutPanel1.Controls.Add(label2, 0, 5);
-            tableLayoutPanel1.Controls.Add(_userBlockCount, 1, 5);
+            tableLayoutPanel1.Controls.Add(regularGridLabel, 0, 6);
+            tableLayoutPanel1.Controls.Add(userBlockCountLabel, 0, 5);
+            tableLayoutPanel1.Controls.Add(txtBoxUserBlockCount, 1, 5);
             tableLayoutPanel1.Name = "tableLayoutPanel1";
             // 
             // nameLabel
@@ -177,16 +177,16 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
             txtBoxDescription.ReadOnly = true;
             tableLayoutPanel1.SetRowSpan(txtBoxDescription, 3);
             // 
-            // versionLabel
+            // totalBlockCountLabel
             // 
-            resources.ApplyResources(versionLabel, "versionLabel");
-            versionLabel.Name = "versionLabel";
+            resources.ApplyResources(totalBlockCountLabel, "totalBlockCountLabel");
+            totalBlockCountLabel.Name = "totalBlockCountLabel";
             // 
-            // txtBoxtotalBlockCount
+            // txtBoxTotalBlockCount
             // 
-            resources.ApplyResources(txtBoxtotalBlockCount, "txtBoxtotalBlockCount");
-            txtBoxtotalBlockCount.Name = "txtBoxtotalBlockCount";
-            txtBoxtotalBlockCount.ReadOnly = true;
+            resources.ApplyResources(txtBoxTotalBlockCount, "txtBoxTotalBlockCount");
+            txtBoxTotalBlockCount.Name = "txtBoxTotalBlockCount";
+            txtBoxTotalBlockCount.ReadOnly = true;
             // 
             // chkBoxRegular
             // 
@@ -355,21 +355,21 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
             txtBoxRotationZ.Name = "txtBoxRotationZ";
             txtBoxRotationZ.ReadOnly = true;
             // 
-            // label1
+            // regularGridLabel
             // 
-            resources.ApplyResources(label1, "label1");
-            label1.Name = "label1";
+            resources.ApplyResources(regularGridLabel, "regularGridLabel");
+            regularGridLabel.Name = "regularGridLabel";
             // 
-            // label2
+            // userBlockCountLabel
             // 
-            resources.ApplyResources(label2, "label2");
-            label2.Name = "label2";
+            resources.ApplyResources(userBlockCountLabel, "userBlockCountLabel");
+            userBlockCountLabel.Name = "userBlockCountLabel";
             // 
-            // _userBlockCount
+            // txtBoxUserBlockCount
             // 
-            resources.ApplyResources(_userBlockCount, "_userBlockCount");
-            _userBlockCount.Name = "_userBlockCount";
-            _userBlockCount.ReadOnly = true;
+            resources.ApplyResources(txtBoxUserBlockCount, "txtBoxUserBlockCount");
+            txtBoxUserBlockCount.Name = "txtBoxUserBlockCount";
+            txtBoxUserBlockCount.ReadOnly = true;
             // 
             // BlockModelPropertiesControl
             // 
@@ -383,9 +383,9 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
         }
 
         #endregion
-        private Label versionLabel;
-        private Label label1;
-        private Label label2;
-        private TextBox _userBlockCount;
+        private Label totalBlockCountLabel;
+        private Label regularGridLabel;
+        private Label userBlockCountLabel;
+        private TextBox txtBoxUserBlockCount;
     }
 }

@@ -28,8 +28,8 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
         {
             txtBoxName.Text = string.Empty;
             txtBoxDescription.Text = string.Empty;
-            txtBoxtotalBlockCount.Text = string.Empty;
-            _userBlockCount.Text = string.Empty;
+            txtBoxTotalBlockCount.Text = string.Empty;
+            txtBoxUserBlockCount.Text = string.Empty;
             chkBoxRegular.Checked = false;
 
             txtBoxRotationPointX.Text = string.Empty;
@@ -74,7 +74,7 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
                 txtBoxDescription.Text = model.ModelDescription;
                 // The count is formatted with the current culture, so digit grouping follows the
                 // user's locale.
-                txtBoxtotalBlockCount.Text = string.Format(CultureInfo.CurrentCulture, "{0}",
+                txtBoxTotalBlockCount.Text = string.Format(CultureInfo.CurrentCulture, "{0}",
                     model.NumberBlocks);
                 // This is checked only for the regular architecture and unchecked for every other
                 // type.
@@ -126,7 +126,7 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
 
                 // This is the product of the three double counts, so uneven ratios show a
                 // fractional result. For example, 20 × 10 × 4 gives 800.
-                _userBlockCount.Text = string.Format(CultureInfo.CurrentCulture, "{0}",
+                txtBoxUserBlockCount.Text = string.Format(CultureInfo.CurrentCulture, "{0}",
                     (blockCountX * blockCountY * blockCountZ));
             }
         }
@@ -135,8 +135,8 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
         {
             txtBoxName.Text = string.Empty;
             txtBoxDescription.Text = string.Empty;
-            txtBoxtotalBlockCount.Text = string.Empty;
-            _userBlockCount.Text = string.Empty;
+            txtBoxTotalBlockCount.Text = string.Empty;
+            txtBoxUserBlockCount.Text = string.Empty;
             chkBoxRegular.Checked = false;
 
             txtBoxRotationX.Text = string.Empty;
