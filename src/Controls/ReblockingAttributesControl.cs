@@ -127,7 +127,7 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
             attributesDataGrid.Rows.Clear();
             foreach (DataGridViewRow row in attributesDataGrid.Rows)
             {
-                row.Cells[0].Value = CheckState.Unchecked;
+                row.Cells[includeColumn.Index].Value = CheckState.Unchecked;
             }
         }
 
@@ -330,7 +330,7 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
 
                 // The lookup is by the weight-by text, so the no-selection entry or an empty value
                 // normally finds no row and the weight value stays 0.
-                var weightColumnRow = GetColumnByAttributeName(weightColumn);
+                var weightColumnRow = GetRowByAttributeName(weightColumn);
                 double weightColumnValue = 0.0;
 
                 if (weightColumnRow != null)
@@ -374,8 +374,8 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
         /// Searches a data grid row from a name
         /// </summary>
         /// <param name="attributeName">Name of the attribute.</param>
-        /// <returns>The row that contains the dat aatribute</returns>
-        private DataGridViewRow GetColumnByAttributeName(string attributeName)
+        /// <returns>The row that contains the attribute</returns>
+        private DataGridViewRow GetRowByAttributeName(string attributeName)
         {
             // Match is case-insensitive and the first row with that name wins; a row with a null
             // name throws here.
@@ -411,12 +411,12 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
 
             // Only the first row with that name is read; a replacement value held as a double
             // gives null through the string cast, and no match gives an empty string.
-            foreach (var name in
+            foreach (var value in
                 from row in attributesDataGrid.Rows.Cast<DataGridViewRow>()
                 where row.Cells[nameColumn.Index].Value.Equals(attribName)
                 select row.Cells[replacementValueColumn.Index].Value as string)
             {
-                attributeValue = name;
+                attributeValue = value;
                 break;
             }
 
@@ -473,8 +473,7 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
                 // Clear out the old values
                 foreach (DataGridViewRow datarow in attributesDataGrid.Rows)
                 {
-                    // Column 0 is the include column in the designer's column order.
-                    datarow.Cells[0].Value = CheckState.Unchecked;
+                    datarow.Cells[includeColumn.Index].Value = CheckState.Unchecked;
                 }
 
                 // Check every row whose name and type match an attribute of the reblocking
@@ -547,10 +546,10 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
                                                                {
                                                                    false,
                                                                    attribute.Name,
-                                                                   (string) BlockModelService.FormatValueType(attribute.GetTrueValueType()),
+                                                                   BlockModelService.FormatValueType(attribute.GetTrueValueType()),
                                                                    string.Format(CultureInfo.CurrentCulture, "{0:N}", attribute.DefaultValue.GetString()),
                                                                    0.0,
-                                                                   "Average",
+                                                                   AverageCalculationMethod,
                                                                    Resources.ComboNoSelection,
                                                                });
 
@@ -574,9 +573,7 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
             // The edited value shows a click still in progress, and it may arrive as bool or as
             // CheckState, so both forms are handled.
             var value = row.Cells[includeColumn.Index].GetEditedFormattedValue(row.Index, DataGridViewDataErrorContexts.CurrentCellChange);
-            var state = value is bool ? ((bool)value ? CheckState.Checked : CheckState.Unchecked) : (CheckState)value;
-
-            return state;
+            return value is bool ? ((bool)value ? CheckState.Checked : CheckState.Unchecked) : (CheckState)value;
         }
 
         #region Event Handlers
@@ -737,8 +734,8 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
 
                 // A non-empty result names a row that weights by this attribute, so this row's
                 // replacement value must stay editable to supply the weight.
-                var atrib = IsReplacementValueInUse(row.Cells[nameColumn.Index].Value as string);
-                if (!string.IsNullOrEmpty(atrib))
+                var weightedAttribute = GetAttributeWeightedBy(row.Cells[nameColumn.Index].Value as string);
+                if (!string.IsNullOrEmpty(weightedAttribute))
                 {
                     row.Cells[replacementValueColumn.Index].ReadOnly = false;
                     row.Cells[replacementValueColumn.Index].Style.BackColor = _selectedColour;
@@ -778,7 +775,7 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
             {
                 // A row that serves as a weight keeps its replacement cell editable whatever its
                 // own method is.
-                if (string.IsNullOrEmpty(IsReplacementValueInUse(row.Cells[nameColumn.Index].Value as string)))
+                if (string.IsNullOrEmpty(GetAttributeWeightedBy(row.Cells[nameColumn.Index].Value as string)))
                 {
                     // Otherwise the replacement value can be edited only for methods whose text
                     // contains "Replace".
@@ -823,7 +820,7 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
                 var dataRowName = (string)workDataRow.Cells[nameColumn.Index].Value;
 
                 // The weighting row is found with a case-sensitive match, unlike
-                // GetColumnByAttributeName.
+                // GetRowByAttributeName.
                 if (dataRowName.Equals(weightByText))
                 {
                     double replaceValue = 0.0;
@@ -881,14 +878,14 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
         {
             // Finds the first row that weights by this attribute; that row's name is removed from
             // this attribute's own weight-by list, so the two cannot weight each other.
-            var attrib = IsReplacementValueInUse(weightByItem);
+            var weightedAttribute = GetAttributeWeightedBy(weightByItem);
             var cell = row.Cells[weightByColumn.Index] as DataGridViewComboBoxCell;
 
             if (cell != null)
             {
-                if (cell.Items.Contains(attrib))
+                if (cell.Items.Contains(weightedAttribute))
                 {
-                    cell.Items.Remove(attrib);
+                    cell.Items.Remove(weightedAttribute);
                 }
             }
         }
@@ -927,22 +924,22 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
         }
 
         /// <summary>
-        /// Determines whether if replacementValue column has this weighting value in use.
-        /// This is useful when finding something to replace with.
+        /// Finds the attribute that is weighted by the given one, whose replacement value is then in
+        /// use as the weight.
         /// </summary>
-        /// <param name="searchName">Name of the search.</param>
-        /// <returns>The attribute specified if it is in use, or an empty string</returns>
-        private string IsReplacementValueInUse(string searchName)
+        /// <param name="searchName">Name of the weight attribute.</param>
+        /// <returns>The name of the first attribute weighted by it, or an empty string</returns>
+        private string GetAttributeWeightedBy(string searchName)
         {
-            string foundRow = string.Empty;
+            string weightedAttribute = string.Empty;
 
             foreach (var datarow in attributesDataGrid.Rows.Cast<DataGridViewRow>().Where(row => (row.Cells[weightByColumn.Index].Value as string) == searchName))
             {
-                foundRow = datarow.Cells[nameColumn.Index].Value as string;
+                weightedAttribute = datarow.Cells[nameColumn.Index].Value as string;
                 break;
             }
 
-            return foundRow;
+            return weightedAttribute;
         }
 
         #region Cell Validation Routines
@@ -1010,10 +1007,10 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
 
                 if (!string.IsNullOrEmpty(messages))
                 {
-                    var theAtrib = row.Cells[nameColumn.Index].Value as string;
+                    var attributeName = row.Cells[nameColumn.Index].Value as string;
                     // The row number is zero-based, for example "Attribute Cu, row 0 - " followed
                     // by the error text.
-                    sb.Append(string.Format(CultureInfo.CurrentCulture, "Attribute {0}, row {1} - {2}{3}", theAtrib, i, messages, Environment.NewLine));
+                    sb.Append(string.Format(CultureInfo.CurrentCulture, "Attribute {0}, row {1} - {2}{3}", attributeName, i, messages, Environment.NewLine));
                 }
             }
 
