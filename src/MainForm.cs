@@ -183,7 +183,7 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter
         {
             ValidateChildren(ValidationConstraints.None);
             var messages = reblockingAttributesControl.FormatAllMessagesFromErrorProvider();
-            if (reblockingPropertiesControl.FormatAllMessagesFromErrorProvider())
+            if (reblockingPropertiesControl.HasErrorMessages())
             {
                 messages = InvalidReblockingFields + Environment.NewLine + messages;
             }

@@ -408,7 +408,7 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
             this.txtBoxTargetBlockCountY.Clear();
             this.txtBoxTargetBlockCountZ.Clear();
             // Target counts are derived, not typed. Making them read-only also leaves them out of
-            // FormatAllMessagesFromErrorProvider.
+            // HasErrorMessages.
             this.txtBoxTargetBlockCountX.ReadOnly = true;
             this.txtBoxTargetBlockCountY.ReadOnly = true;
             this.txtBoxTargetBlockCountZ.ReadOnly = true;
@@ -572,9 +572,9 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
         /// <param name="e">The KeyPressEventArgs instance containing the event data.</param>
         private void TextBoxKeyPress(object sender, KeyPressEventArgs e)
         {
-            // Only digits, '.', '-' and backspace (char 8) are let through. Anything else is
+            // Only digits, '.', '-' and backspace are let through. Anything else is
             // swallowed.
-            e.Handled = (!char.IsDigit(e.KeyChar) && e.KeyChar != '.' && e.KeyChar != '-' && e.KeyChar != (char)8);
+            e.Handled = (!char.IsDigit(e.KeyChar) && e.KeyChar != '.' && e.KeyChar != '-' && e.KeyChar != (char)Keys.Back);
         }       
 
         /// <summary>
@@ -625,53 +625,45 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
         }
 
         /// <summary>
-        /// Blocks the model upper.
+        /// Gets the upper corner of the source block model.
         /// </summary>
         /// <returns>Point 3D object</returns>
         private Point3D BlockModelUpper()
         {
             var data = (__nbf3d8b730ae93b7a647b21dc)_blockModel.Data;
-            double bmaxX = data.UserExtents[0] + data.Origin[0];
-            double bmaxY = data.UserExtents[1] + data.Origin[1];
-            double bmaxZ = data.UserExtents[2] + data.Origin[2];
-
-            Point3D blockUpper = new Point3D
-                                    {
-                                        X = bmaxX,
-                                        Y = bmaxY,
-                                        Z = bmaxZ
-                                    };
-
-            return blockUpper;
+            return new Point3D
+                       {
+                           X = data.UserExtents[0] + data.Origin[0],
+                           Y = data.UserExtents[1] + data.Origin[1],
+                           Z = data.UserExtents[2] + data.Origin[2]
+                       };
         }
 
         /// <summary>
-        /// Blocks the model lower.
+        /// Gets the lower corner of the source block model.
         /// </summary>
         /// <returns> returns Point 3D object </returns>
         private Point3D BlockModelLower()
         {
             var data = (__nbf3d8b730ae93b7a647b21dc)_blockModel.Data;
-            Point3D lowerBlock = new Point3D
-                                     {
-                                         X = data.Origin[0],
-                                         Y = data.Origin[1],
-                                         Z = data.Origin[2]
-                                     };
-
-            return lowerBlock;
+            return new Point3D
+                       {
+                           X = data.Origin[0],
+                           Y = data.Origin[1],
+                           Z = data.Origin[2]
+                       };
         }
 
         /// <summary>
         /// Checks for empty text box error.
         /// </summary>
-        /// <param name="txtBoxName">Name of the TXT box.</param>
-        private void CheckForEmptyTextBoxError(Control txtBoxName)
+        /// <param name="txtBox">The text box to check.</param>
+        private void CheckForEmptyTextBoxError(Control txtBox)
         {
             // An empty message clears any earlier error on the box. Text that is no number, such
             // as a lone "-" or ".", is no value either.
-            string errorMessage = !IsNumber(txtBoxName) ? Properties.Resources.MsgValidationError_TextBoxEmpty : string.Empty;
-            this.errorProviderReblockingProperties.SetError(txtBoxName, errorMessage);
+            string errorMessage = !IsNumber(txtBox) ? Properties.Resources.MsgValidationError_TextBoxEmpty : string.Empty;
+            this.errorProviderReblockingProperties.SetError(txtBox, errorMessage);
         }
 
         /// <summary>
@@ -706,8 +698,7 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
             // The block count must be whole within BlockCountTolerance. For example, 200 - 0 with
             // size 10 passes and 205 with size 10 fails; 0.3 with size 0.1 passes, though binary
             // rounding leaves 0.3 % 0.1 not 0.
-            double diffrenceInValues = upperValue - lowerValue;
-            double blockCount = diffrenceInValues / blockSize;
+            double blockCount = (upperValue - lowerValue) / blockSize;
             return System.Math.Abs(blockCount - System.Math.Round(blockCount)) < BlockCountTolerance;
         }
 
@@ -732,16 +723,14 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
         }
 
         /// <summary>
-        /// Formats the error if all messages from error provider.
+        /// Determines whether any editable target text box in the table has an error message.
         /// </summary>
         /// <returns>
-        /// Did all messages get formatted
+        /// <c>true</c> if a target text box has an error message; otherwise <c>false</c>.
         /// </returns>
-        public bool FormatAllMessagesFromErrorProvider()
+        public bool HasErrorMessages()
         {
-            // Despite the name, returns true when any editable target text box in the table has an
-            // error message.
-            bool isFormattedSuccessfully = false; 
+            bool hasErrorMessages = false; 
             foreach (Control ctrl in this.targetParameterTable.Controls)
             {
                 TextBox textBox = ctrl as TextBox;
@@ -749,12 +738,12 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
                 {
                     if (!string.IsNullOrEmpty(this.errorProviderReblockingProperties.GetError(ctrl)))
                     {
-                        isFormattedSuccessfully = true;
+                        hasErrorMessages = true;
                     }
                 }
             }
 
-            return isFormattedSuccessfully;
+            return hasErrorMessages;
         }        
 
         /// <summary>
@@ -770,63 +759,63 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
         /// </param>
         private void SetErrorForSingleTextBox(SingleTextBoxValidationRequestType txtBoxRequested, bool hasValidationFailed)
         {
-            string out_Text;
+            string errorText;
             switch (txtBoxRequested)
             {
                 case SingleTextBoxValidationRequestType.LowerX:
                      // The message shows the source lower and upper text as the allowed range. The
                      // flag stores pass as true.
-                     out_Text = string.Format(
+                     errorText = string.Format(
                                    CultureInfo.CurrentCulture,
                                    Properties.Resources.MsgValidationError_ValueBetweenRange,
                                    this.txtBoxSourceLowerX.Text,
                                    this.txtBoxSourceUpperX.Text);
-                     this.errorProviderReblockingProperties.SetError(this.txtBoxTargetLowerX, hasValidationFailed ? out_Text : string.Empty);
+                     this.errorProviderReblockingProperties.SetError(this.txtBoxTargetLowerX, hasValidationFailed ? errorText : string.Empty);
                      this.LowerValidationValues[0] = !hasValidationFailed;
                      break;
                 case SingleTextBoxValidationRequestType.UpperX:
-                     out_Text = string.Format(
+                     errorText = string.Format(
                                    CultureInfo.CurrentCulture,
                                    Properties.Resources.MsgValidationError_ValueBetweenRange,
                                    this.txtBoxSourceLowerX.Text,
                                    this.txtBoxSourceUpperX.Text);
-                     this.errorProviderReblockingProperties.SetError(this.txtBoxTargetUpperX, hasValidationFailed ? out_Text : string.Empty);
+                     this.errorProviderReblockingProperties.SetError(this.txtBoxTargetUpperX, hasValidationFailed ? errorText : string.Empty);
                      this.UpperValidationValues[0] = !hasValidationFailed;
                      break;
                 case SingleTextBoxValidationRequestType.LowerY:
-                     out_Text = string.Format(
+                     errorText = string.Format(
                                    CultureInfo.CurrentCulture,
                                    Properties.Resources.MsgValidationError_ValueBetweenRange,
                                    this.txtBoxSourceLowerY.Text,
                                    this.txtBoxSourceUpperY.Text);
-                     this.errorProviderReblockingProperties.SetError(this.txtBoxTargetLowerY, hasValidationFailed ? out_Text : string.Empty);
+                     this.errorProviderReblockingProperties.SetError(this.txtBoxTargetLowerY, hasValidationFailed ? errorText : string.Empty);
                      this.LowerValidationValues[1] = !hasValidationFailed;
                      break;
                 case SingleTextBoxValidationRequestType.UpperY:
-                     out_Text = string.Format(
+                     errorText = string.Format(
                                    CultureInfo.CurrentCulture,
                                    Properties.Resources.MsgValidationError_ValueBetweenRange,
                                    this.txtBoxSourceLowerY.Text,
                                    this.txtBoxSourceUpperY.Text);
-                     this.errorProviderReblockingProperties.SetError(this.txtBoxTargetUpperY, hasValidationFailed ? out_Text : string.Empty);
+                     this.errorProviderReblockingProperties.SetError(this.txtBoxTargetUpperY, hasValidationFailed ? errorText : string.Empty);
                      this.UpperValidationValues[1] = !hasValidationFailed;
                      break;
                 case SingleTextBoxValidationRequestType.LowerZ:
-                     out_Text = string.Format(
+                     errorText = string.Format(
                                    CultureInfo.CurrentCulture,
                                    Properties.Resources.MsgValidationError_ValueBetweenRange,
                                    this.txtBoxSourceLowerZ.Text,
                                    this.txtBoxSourceUpperZ.Text);
-                     this.errorProviderReblockingProperties.SetError(this.txtBoxTargetLowerZ, hasValidationFailed ? out_Text : string.Empty);
+                     this.errorProviderReblockingProperties.SetError(this.txtBoxTargetLowerZ, hasValidationFailed ? errorText : string.Empty);
                      this.LowerValidationValues[2] = !hasValidationFailed;
                      break;
                 case SingleTextBoxValidationRequestType.UpperZ:
-                     out_Text = string.Format(
+                     errorText = string.Format(
                                    CultureInfo.CurrentCulture,
                                    Properties.Resources.MsgValidationError_ValueBetweenRange,
                                    this.txtBoxSourceLowerZ.Text,
                                    this.txtBoxSourceUpperZ.Text);
-                     this.errorProviderReblockingProperties.SetError(this.txtBoxTargetUpperZ, hasValidationFailed ? out_Text : string.Empty);
+                     this.errorProviderReblockingProperties.SetError(this.txtBoxTargetUpperZ, hasValidationFailed ? errorText : string.Empty);
                      this.UpperValidationValues[2] = !hasValidationFailed;
                      break;
                 default:
@@ -835,19 +824,18 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
         }
 
         /// <summary>
-        /// Sets the error for Multile text boxes for X Y and Z coordinates and Block Sizes
+        /// Sets the error for Multiple text boxes for X Y and Z coordinates and Block Sizes
         /// </summary>
         /// <param name="txtBoxRequestType">
         /// The txt box request Type.
         /// </param>
-        /// <param name="isEmptyError">
-        /// Flag which specifies if the error is an empty field.<c>true</c> if the field has an empty field error,otherwise <c>false</c> if
-        /// the field has a non empty field error
+        /// <param name="isValid">
+        /// <c>true</c> if the check passed, which leaves the boxes without a message; otherwise <c>false</c>.
         /// </param>
         /// <param name="errorMessage">
         /// The error Message.
         /// </param>
-        private void SetErrorForMultileTextBoxes(MultipleTextBoxValidationRequestType txtBoxRequestType, bool isEmptyError, string errorMessage)
+        private void SetErrorForMultipleTextBoxes(MultipleTextBoxValidationRequestType txtBoxRequestType, bool isValid, string errorMessage)
         {
             // Whichever check first puts a message on the lower or upper box wins. Later calls
             // leave that message alone. So when the divisibility check fails, the equal-values
@@ -857,27 +845,27 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
                 return;
             }
           
-            string out_Text = string.Empty;
+            string errorText = string.Empty;
 
             switch (txtBoxRequestType)
             {
                 case MultipleTextBoxValidationRequestType.X:
-                        out_Text = isEmptyError ? string.Empty : string.Format(CultureInfo.CurrentCulture, errorMessage, this.BlockSizeX);
-                        this.errorProviderReblockingProperties.SetError(this.txtBoxTargetLowerX, out_Text);
-                        this.errorProviderReblockingProperties.SetError(this.txtBoxTargetUpperX, out_Text);
-                        this.LowerValidationValues[0] = this.UpperValidationValues[0] = isEmptyError;
+                        errorText = isValid ? string.Empty : string.Format(CultureInfo.CurrentCulture, errorMessage, this.BlockSizeX);
+                        this.errorProviderReblockingProperties.SetError(this.txtBoxTargetLowerX, errorText);
+                        this.errorProviderReblockingProperties.SetError(this.txtBoxTargetUpperX, errorText);
+                        this.LowerValidationValues[0] = this.UpperValidationValues[0] = isValid;
                     break;
                 case MultipleTextBoxValidationRequestType.Y:
-                        out_Text = isEmptyError ? string.Empty : string.Format(CultureInfo.CurrentCulture, errorMessage, this.BlockSizeY);
-                        this.errorProviderReblockingProperties.SetError(this.txtBoxTargetLowerY, out_Text);
-                        this.errorProviderReblockingProperties.SetError(this.txtBoxTargetUpperY, out_Text);
-                        this.LowerValidationValues[1] = this.UpperValidationValues[1] = isEmptyError;
+                        errorText = isValid ? string.Empty : string.Format(CultureInfo.CurrentCulture, errorMessage, this.BlockSizeY);
+                        this.errorProviderReblockingProperties.SetError(this.txtBoxTargetLowerY, errorText);
+                        this.errorProviderReblockingProperties.SetError(this.txtBoxTargetUpperY, errorText);
+                        this.LowerValidationValues[1] = this.UpperValidationValues[1] = isValid;
                     break;
                 case MultipleTextBoxValidationRequestType.Z:
-                        out_Text = isEmptyError ? string.Empty : string.Format(CultureInfo.CurrentCulture, errorMessage, this.BlockSizeZ);
-                        this.errorProviderReblockingProperties.SetError(this.txtBoxTargetLowerZ, out_Text);
-                        this.errorProviderReblockingProperties.SetError(this.txtBoxTargetUpperZ, out_Text);
-                        this.LowerValidationValues[2] = this.UpperValidationValues[2] = isEmptyError;
+                        errorText = isValid ? string.Empty : string.Format(CultureInfo.CurrentCulture, errorMessage, this.BlockSizeZ);
+                        this.errorProviderReblockingProperties.SetError(this.txtBoxTargetLowerZ, errorText);
+                        this.errorProviderReblockingProperties.SetError(this.txtBoxTargetUpperZ, errorText);
+                        this.LowerValidationValues[2] = this.UpperValidationValues[2] = isValid;
                     break;
             }
         }
@@ -891,21 +879,21 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
         /// </returns>
         private bool IsErrorOccuredForMultipleTextBoxes(MultipleTextBoxValidationRequestType txtBoxRequestType)
         {
-            bool returnValue = false; 
+            bool hasNoErrors = false; 
             switch (txtBoxRequestType)
             {
                 case MultipleTextBoxValidationRequestType.X:
-                    returnValue = string.IsNullOrEmpty(this.errorProviderReblockingProperties.GetError(this.txtBoxTargetLowerX)) 
+                    hasNoErrors = string.IsNullOrEmpty(this.errorProviderReblockingProperties.GetError(this.txtBoxTargetLowerX)) 
                                     &&
                                   string.IsNullOrEmpty(this.errorProviderReblockingProperties.GetError(this.txtBoxTargetUpperX));
                     break;
                 case MultipleTextBoxValidationRequestType.Y:
-                     returnValue = string.IsNullOrEmpty(this.errorProviderReblockingProperties.GetError(this.txtBoxTargetLowerY)) 
+                     hasNoErrors = string.IsNullOrEmpty(this.errorProviderReblockingProperties.GetError(this.txtBoxTargetLowerY)) 
                                     &&  
                                    string.IsNullOrEmpty(this.errorProviderReblockingProperties.GetError(this.txtBoxTargetUpperY));
                     break;
                 case MultipleTextBoxValidationRequestType.Z:
-                     returnValue = string.IsNullOrEmpty(this.errorProviderReblockingProperties.GetError(this.txtBoxTargetLowerZ)) 
+                     hasNoErrors = string.IsNullOrEmpty(this.errorProviderReblockingProperties.GetError(this.txtBoxTargetLowerZ)) 
                                    &&  
                                    string.IsNullOrEmpty(this.errorProviderReblockingProperties.GetError(this.txtBoxTargetUpperZ));
                     break;
@@ -913,7 +901,7 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
                     break;
             }
 
-            return !returnValue;
+            return !hasNoErrors;
         }
 
         /// <summary>
@@ -1008,13 +996,13 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
                 // size check have passed on this axis.
                 if (this.LowerValidationValues[0] && this.UpperValidationValues[0] && this.BlockSizeValidationValues[0])
                 {
-                    this.SetErrorForMultileTextBoxes(
+                    this.SetErrorForMultipleTextBoxes(
                                                         MultipleTextBoxValidationRequestType.X,
                                                         ValidateBlockSizeDivisibility(this.UpperX, this.LowerX, this.BlockSizeX), 
                                                         Properties.Resources.MsgValidationError_EvenMultiplesRequired);
 
 
-                    this.SetErrorForMultileTextBoxes(
+                    this.SetErrorForMultipleTextBoxes(
                                                         MultipleTextBoxValidationRequestType.X,
                                                         ValidateSameValues(this.UpperX, this.LowerX),
                                                         Properties.Resources.MsgValidationError_LowerAndUpperValues);
@@ -1059,12 +1047,12 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
 
                 if (this.LowerValidationValues[1] && this.UpperValidationValues[1] && this.BlockSizeValidationValues[1])
                 {
-                    this.SetErrorForMultileTextBoxes(
+                    this.SetErrorForMultipleTextBoxes(
                                                         MultipleTextBoxValidationRequestType.Y,
                                                         ValidateBlockSizeDivisibility(this.UpperY, this.LowerY, this.BlockSizeY), 
                                                         Properties.Resources.MsgValidationError_EvenMultiplesRequired);
 
-                    this.SetErrorForMultileTextBoxes(
+                    this.SetErrorForMultipleTextBoxes(
                                                         MultipleTextBoxValidationRequestType.Y,
                                                         ValidateSameValues(this.UpperY, this.LowerY),
                                                         Properties.Resources.MsgValidationError_LowerAndUpperValues);
@@ -1105,12 +1093,12 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
 
                 if (this.LowerValidationValues[2] && this.UpperValidationValues[2] && this.BlockSizeValidationValues[2])
                 {
-                    this.SetErrorForMultileTextBoxes(
+                    this.SetErrorForMultipleTextBoxes(
                                                         MultipleTextBoxValidationRequestType.Z,
                                                         ValidateBlockSizeDivisibility(this.UpperZ, this.LowerZ, this.BlockSizeZ), 
                                                         Properties.Resources.MsgValidationError_EvenMultiplesRequired);
 
-                    this.SetErrorForMultileTextBoxes(
+                    this.SetErrorForMultipleTextBoxes(
                                                         MultipleTextBoxValidationRequestType.Z,
                                                         ValidateSameValues(this.UpperZ, this.LowerZ),
                                                         Properties.Resources.MsgValidationError_LowerAndUpperValues);
@@ -1180,10 +1168,6 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
         /// <param name="requestType">The interpreted new Block count to be assigned to the block size text box.</param>
         private void SetNewBlockCount(MultipleTextBoxValidationRequestType requestType)
         {
-            double blockCountX;
-            double blockCountY;
-            double blockCountZ;
-
             var blockCount = this.BlockCount;
 
             switch (requestType)
@@ -1199,8 +1183,7 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
                         // gives a count of 1 and an upper of 10, which can pass the source upper,
                         // and the range check that follows then flags it.
                         blockCount.X = System.Math.Max(1, System.Math.Floor(((this.UpperX - this.LowerX) / this.BlockSizeX) + BlockCountTolerance));
-                        blockCountX = (this.BlockSizeX * blockCount.X) + this.LowerX;
-                        this.UpperX = blockCountX;
+                        this.UpperX = (this.BlockSizeX * blockCount.X) + this.LowerX;
                         this.BlockCount = blockCount;
                         // Set before the range checks run, so the following ValidateAndSet call
                         // treats the block size as valid.
@@ -1212,8 +1195,7 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
                     if (IsCorrectValuesInTextBoxes(MultipleTextBoxValidationRequestType.Y))
                     {
                         blockCount.Y = System.Math.Max(System.Math.Floor(((this.UpperY - this.LowerY) / this.BlockSizeY) + BlockCountTolerance), 1);
-                        blockCountY = (this.BlockSizeY * blockCount.Y) + this.LowerY;
-                        this.UpperY = blockCountY;
+                        this.UpperY = (this.BlockSizeY * blockCount.Y) + this.LowerY;
                         this.BlockCount = blockCount;
                         this.BlockSizeValidationValues[1] = true;
                     }
@@ -1223,8 +1205,7 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
                     if (IsCorrectValuesInTextBoxes(MultipleTextBoxValidationRequestType.Z))
                     {
                         blockCount.Z = System.Math.Max(System.Math.Floor(((this.UpperZ - this.LowerZ) / this.BlockSizeZ) + BlockCountTolerance), 1);
-                        blockCountZ = (this.BlockSizeZ * blockCount.Z) + this.LowerZ;
-                        this.UpperZ = blockCountZ;
+                        this.UpperZ = (this.BlockSizeZ * blockCount.Z) + this.LowerZ;
                         this.BlockCount = blockCount;
                         this.BlockSizeValidationValues[2] = true;
                     }
