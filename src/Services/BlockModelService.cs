@@ -507,25 +507,25 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Services
         /// <returns>BmReportAttributeCalculation enum value.</returns>
         internal static BmReportAttributeCalculation CalculationEnumValueFromString(string str)
         {
-            BmReportAttributeCalculation val;
+            BmReportAttributeCalculation calculation;
             // "Highest Frequency" does not follow the prefix rule, because its enum name carries
             // an extra PROPORTION part.
             if (str.Equals("Highest Frequency", StringComparison.CurrentCultureIgnoreCase))
             {
-                val = BmReportAttributeCalculation.CALCULATION_PROPORTION_HIGHEST_FREQUENCY;
+                calculation = BmReportAttributeCalculation.CALCULATION_PROPORTION_HIGHEST_FREQUENCY;
             }
             else
             {
                 // Spaces become underscores before prefixing, e.g. "Weighted Average" becomes
                 // "CALCULATION_WEIGHTED_AVERAGE". A null string throws on the Equals above.
-                var temp = str.Replace(' ', '_').ToUpper(CultureInfo.CurrentCulture);
-                var final = string.Format(CultureInfo.CurrentCulture, "{0}_{1}", CalculationEnumPrefix, temp);
+                var upperCaseText = str.Replace(' ', '_').ToUpper(CultureInfo.CurrentCulture);
+                var enumName = string.Format(CultureInfo.CurrentCulture, "{0}_{1}", CalculationEnumPrefix, upperCaseText);
                 // The parse is case-sensitive and throws ArgumentException when no enum value has
                 // the built name.
-                val = (BmReportAttributeCalculation)Enum.Parse(typeof(BmReportAttributeCalculation), final, false);
+                calculation = (BmReportAttributeCalculation)Enum.Parse(typeof(BmReportAttributeCalculation), enumName, false);
             }
 
-            return val;
+            return calculation;
         }
 
         /// <summary>
@@ -537,14 +537,13 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Services
         {
             // TrimStart removes any leading characters found in the prefix set, not the literal
             // prefix, so the leading underscore after "CALCULATION" survives here and becomes a
-            // space that line 482 trims. The name's own leading letters from that set would also
-            // be removed.
-            var temp1 = calculationValue.ToString().TrimStart(CalculationEnumPrefix.ToCharArray()).ToLower(CultureInfo.CurrentCulture);
+            // space that the final TrimStart removes. The name's own leading letters from that set
+            // would also be removed.
+            var lowerCaseName = calculationValue.ToString().TrimStart(CalculationEnumPrefix.ToCharArray()).ToLower(CultureInfo.CurrentCulture);
             // Title-casing uses the thread culture, e.g. "_weighted_average" becomes " Weighted
             // Average".
-            var temp2 = Thread.CurrentThread.CurrentCulture.TextInfo.ToTitleCase(temp1.Replace('_', ' '));
-            var result = temp2.TrimStart();
-            return result;
+            var titleCaseName = Thread.CurrentThread.CurrentCulture.TextInfo.ToTitleCase(lowerCaseName.Replace('_', ' '));
+            return titleCaseName.TrimStart();
         }
 
         /// <summary>
@@ -782,25 +781,25 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Services
         {
             // Each list gains one entry per visited block in visit order, so lists for different
             // attributes line up by position. A value type with no case adds null.
-            object currentAttribute;
+            object currentValue;
             foreach (var attribute in attrList)
             {
-                currentAttribute = null;
+                currentValue = null;
                 var valueType = attribute.GetTrueValueType();
                 switch (valueType)
                 {
                     case TrueValueType.TVT_BOOLEAN:
-                        currentAttribute = this.CurrentModel.Data.Get(index, attribute).GetBoolean();
+                        currentValue = this.CurrentModel.Data.Get(index, attribute).GetBoolean();
                         break;
                     case TrueValueType.TVT_INTEGER:
-                        currentAttribute = this.CurrentModel.Data.Get(index, attribute).GetInteger();
+                        currentValue = this.CurrentModel.Data.Get(index, attribute).GetInteger();
                         break;
                     case TrueValueType.TVT_DOUBLE:
                     case TrueValueType.TVT_FLOAT:
-                        currentAttribute = this.CurrentModel.Data.Get(index, attribute).GetReal();
+                        currentValue = this.CurrentModel.Data.Get(index, attribute).GetReal();
                         break;
                     case TrueValueType.TVT_STRING:
-                        currentAttribute = this.CurrentModel.Data.Get(index, attribute).GetString();
+                        currentValue = this.CurrentModel.Data.Get(index, attribute).GetString();
                         break;
                     case TrueValueType.TVT_CALCULATED:
                         // Calculated attributes are read through their base type. A float base
@@ -808,16 +807,16 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Services
                         switch (attribute.GetBaseValueType())
                         {
                             case BaseValueType.BVT_BOOLEAN:
-                                currentAttribute = this.CurrentModel.Data.Get(index, attribute).GetBoolean();
+                                currentValue = this.CurrentModel.Data.Get(index, attribute).GetBoolean();
                                 break;
                             case BaseValueType.BVT_INTEGER:
-                                currentAttribute = this.CurrentModel.Data.Get(index, attribute).GetInteger();
+                                currentValue = this.CurrentModel.Data.Get(index, attribute).GetInteger();
                                 break;
                             case BaseValueType.BVT_DOUBLE:
-                                currentAttribute = this.CurrentModel.Data.Get(index, attribute).GetReal();
+                                currentValue = this.CurrentModel.Data.Get(index, attribute).GetReal();
                                 break;
                             case BaseValueType.BVT_STRING:
-                                currentAttribute = this.CurrentModel.Data.Get(index, attribute).GetString();
+                                currentValue = this.CurrentModel.Data.Get(index, attribute).GetString();
                                 break;
                         }
 
@@ -826,11 +825,11 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Services
 
                 if (attValueList.ContainsKey(attribute.Name))
                 {
-                    attValueList[attribute.Name].Add(currentAttribute);
+                    attValueList[attribute.Name].Add(currentValue);
                 }
                 else
                 {
-                    var list = new List<object> { currentAttribute };
+                    var list = new List<object> { currentValue };
                     attValueList.Add(attribute.Name, list);
                 }
             }
@@ -1009,8 +1008,7 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Services
             // Reblocking keeps the read parameters for callers, so it is not disposed here;
             // Dispose releases it.
             this.Reblocking = new BlockModelReblock(this.CurrentModel.Data);
-            var readResult = this.Reblocking.ReadParameters(formatFileName, false);
-            return readResult;
+            return this.Reblocking.ReadParameters(formatFileName, false);
         }
 
         /// <summary>
