@@ -77,7 +77,7 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter
             if (e.Exception.InnerException != null)
             {
                 // The inner message is appended after a colon, giving for example "Outer:Inner".
-                errorMsg += (':') + e.Exception.InnerException.Message;
+                errorMsg += ':' + e.Exception.InnerException.Message;
             }
             MessageBox.Show(errorMsg, Resources.AppTitle, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
         }
