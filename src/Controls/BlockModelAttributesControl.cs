@@ -12,7 +12,7 @@ using System.Runtime.Versioning;
 namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
 {
     /// <summary>
-    /// and <c>BlockModelAttributesControl</c> class that inherits from <see cref="System.Windows.Forms.UserControl"/> extends from UserControl.
+    /// Lists the attributes of a block model with their description, type and default value.
     /// </summary>
     /// <seealso cref="UserControl"/>
     public partial class BlockModelAttributesControl : UserControl
