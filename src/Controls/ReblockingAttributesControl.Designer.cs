@@ -8,7 +8,7 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
         private System.Windows.Forms.FlowLayoutPanel flowLayoutPanel1;
         private System.Windows.Forms.Button selectAllDataGridItemsButton;
         private System.Windows.Forms.Button deselectAllDataGridItemsButton;
-        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Label reblockingHintLabel;
         private System.Windows.Forms.DataGridView attributesDataGrid;
         private System.Windows.Forms.DataGridViewCheckBoxColumn includeColumn;
         private System.Windows.Forms.DataGridViewTextBoxColumn nameColumn;
@@ -46,7 +46,7 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
             this.flowLayoutPanel1 = new System.Windows.Forms.FlowLayoutPanel();
             this.selectAllDataGridItemsButton = new System.Windows.Forms.Button();
             this.deselectAllDataGridItemsButton = new System.Windows.Forms.Button();
-            this.label1 = new System.Windows.Forms.Label();
+            this.reblockingHintLabel = new System.Windows.Forms.Label();
             this.mainPanel.SuspendLayout();
             this.panel1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.attributesDataGrid)).BeginInit();
@@ -172,7 +172,7 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
             // 
             this.flowLayoutPanel1.Controls.Add(this.selectAllDataGridItemsButton);
             this.flowLayoutPanel1.Controls.Add(this.deselectAllDataGridItemsButton);
-            this.flowLayoutPanel1.Controls.Add(this.label1);
+            this.flowLayoutPanel1.Controls.Add(this.reblockingHintLabel);
             resources.ApplyResources(this.flowLayoutPanel1, "flowLayoutPanel1");
             this.flowLayoutPanel1.Name = "flowLayoutPanel1";
             // 
@@ -190,11 +190,11 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
             this.deselectAllDataGridItemsButton.UseVisualStyleBackColor = true;
             this.deselectAllDataGridItemsButton.Click += new System.EventHandler(this.DeselectAllDataGridItemsButtonClick);
             // 
-            // label1
+            // reblockingHintLabel
             // 
-            resources.ApplyResources(this.label1, "label1");
-            this.label1.ForeColor = System.Drawing.Color.White;
-            this.label1.Name = "label1";
+            resources.ApplyResources(this.reblockingHintLabel, "reblockingHintLabel");
+            this.reblockingHintLabel.ForeColor = System.Drawing.Color.White;
+            this.reblockingHintLabel.Name = "reblockingHintLabel";
             // 
             // ReblockingAttributesControl
             // 

@@ -82,7 +82,7 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
         private TextBox txtBoxTargetLowerX;
         private TextBox txtBoxTargetLowerZ;
         private TextBox txtBoxTargetUpperZ;
-        private Label label1;
+        private Label targetTypeLabel;
         private ErrorProvider errorProviderReblockingProperties;
         private System.ComponentModel.IContainer components;
 
@@ -1412,7 +1412,7 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
             this.txtBoxSourceBlockCountY = new TextBox();
             this.txtBoxSourceBlockCountZ = new TextBox();
             this.sourceBlockModelPanel = new Panel();
-            this.label1 = new Label();
+            this.targetTypeLabel = new Label();
             this.errorProviderReblockingProperties = new ErrorProvider(this.components);
             this.targetParameterTable.SuspendLayout();
             this.formatSpecificParametersPanel.SuspendLayout();
@@ -1782,14 +1782,14 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
 
             // sourceBlockModelPanel
             resources.ApplyResources(this.sourceBlockModelPanel, "sourceBlockModelPanel");
-            this.sourceBlockModelPanel.Controls.Add(this.label1);
+            this.sourceBlockModelPanel.Controls.Add(this.targetTypeLabel);
             this.sourceBlockModelPanel.Controls.Add(this.comboBoxTargetType);
             this.sourceBlockModelPanel.Controls.Add(this.sourceGroupBox);
             this.sourceBlockModelPanel.Name = "sourceBlockModelPanel";
 
-            // label1
-            resources.ApplyResources(this.label1, "label1");
-            this.label1.Name = "label1";
+            // targetTypeLabel
+            resources.ApplyResources(this.targetTypeLabel, "targetTypeLabel");
+            this.targetTypeLabel.Name = "targetTypeLabel";
 
             // errorProviderReblockingProperties
             this.errorProviderReblockingProperties.BlinkStyle = ErrorBlinkStyle.NeverBlink;
