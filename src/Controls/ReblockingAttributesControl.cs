@@ -741,23 +741,8 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
                     row.Cells[replacementValueColumn.Index].Style.BackColor = _selectedColour;
                 }
 
-                var methodValue = row.Cells[calculationMethodColumn.Index].Value as string;
-                if (methodValue != null)
-                {
-                    // Weighting applies only to methods whose text contains "Average".
-                    if (methodValue.Contains(AverageCalculationMethod))
-                    {
-                        row.Cells[weightByColumn.Index].ReadOnly = false;
-                        row.Cells[weightByColumn.Index].Style.BackColor = _selectedColour;
-                    }
-                    else
-                    {
-                        row.Cells[weightByColumn.Index].ReadOnly = true;
-                        row.Cells[weightByColumn.Index].Style.BackColor = _unselectedColour;
-                    }
-                }
-
-                // The method decides again whether the replacement value can be edited.
+                // The method decides again whether the replacement value and the weight-by can be
+                // edited (weighting applies only to methods whose text contains "Average").
                 ToggleCalculationMethodColumn(row);
             }
 
