@@ -1001,19 +1001,6 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Controls
 
             return sb.ToString();
         }
-
-        /// <summary>
-        /// Clears all validation error messages.
-        /// </summary>
-        private void ClearAllValidationErrorMessages()
-        {
-            // clear all the other validation errors
-            for (var i = 0; i < attributesDataGrid.Rows.Count; i++)
-            {
-                // Clears the errors on every row, not only the row that was unchecked.
-                attributesDataGrid.Rows[i].Cells[replacementValueColumn.Index].ErrorText = string.Empty;
-            }
-        }
     }
     #endregion
 }
