@@ -153,6 +153,8 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter
                 blockModelPropertiesControl.Initialize();
                 blockModelAttributesControl.Initialize();
                 reblockingPropertiesControl.Initialize();
+                // Creates the target fields' validation flags, which closing the window reads.
+                reblockingPropertiesControl.Initialize(null);
                 reblockingAttributesControl.Initialize();
                 Text = Resources.AppTitle;
                 return;

@@ -261,6 +261,29 @@ namespace Evveto.SharedComponents.Applications.BlockModelConverter.Tests
         }
 
         [Fact]
+        public void FileExitClosesAWindowWithNoModelShown()
+        {
+            System.Exception thrown = null;
+            ThreadExceptionEventHandler record = (sender, e) => thrown = e.Exception;
+            Application.ThreadException += record;
+            try
+            {
+                using (var form = new TestMainForm())
+                {
+                    form.Show();
+                    ((ToolStripMenuItem)form.MainMenuStrip.Items[0]).DropDownItems.Cast<ToolStripItem>().Last().PerformClick();
+
+                    Assert.Null(thrown);
+                    Assert.False(form.Visible);
+                }
+            }
+            finally
+            {
+                Application.ThreadException -= record;
+            }
+        }
+
+        [Fact]
         public void AWindowStartedWithProjectAndInputShowsThatWorkspace()
         {
             var project = Path.Combine(_folder, "mine.gpr");
